@@ -1,0 +1,43 @@
+using Microsoft.Extensions.DependencyInjection;
+using SyncClipboard.Core.Commons;
+using SyncClipboard.Core.Utilities;
+using SyncClipboard.Core.ViewModels;
+
+namespace SyncClipboard.Core;
+
+/// <summary>
+/// Builds and holds the program's service container: Core registers its services and view models,
+/// the platform adds its own before the container is built.
+/// </summary>
+public class AppCore
+{
+    private static AppCore? _current;
+
+    public static AppCore? TryGetCurrent() => _current;
+    public static AppCore Current => _current ?? throw new InvalidOperationException("AppCore is not built yet.");
+
+    public IServiceProvider Services { get; }
+    public Logger Logger { get; }
+
+    private AppCore(IServiceProvider services)
+    {
+        Services = services;
+        Logger = services.GetRequiredService<Logger>();
+    }
+
+    public static void ConfigureServices(IServiceCollection services)
+    {
+        services.AddSingleton<ConfigManager>();
+        services.AddSingleton<Logger>();
+    }
+
+    /// <summary>Builds the container with Core's services and the platform's, and makes it current.</summary>
+    public static AppCore Build(Action<IServiceCollection> addPlatformServices)
+    {
+        var services = new ServiceCollection();
+        ConfigureServices(services);
+        addPlatformServices(services);
+        _current = new AppCore(services.BuildServiceProvider());
+        return _current;
+    }
+}

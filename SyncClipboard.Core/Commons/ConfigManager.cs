@@ -1,0 +1,79 @@
+using System.Text.Json;
+using System.Text.Json.Nodes;
+
+namespace SyncClipboard.Core.Commons;
+
+/// <summary>
+/// The user config file: one JSON object whose sections are the records of
+/// SyncClipboard.Core.Models.UserConfigs, each stored under its type name.
+/// </summary>
+public class ConfigManager
+{
+    private static readonly JsonSerializerOptions JsonOptions = new() { WriteIndented = true };
+    private readonly object _lock = new();
+    private JsonObject _root;
+
+    public string Path { get; }
+
+    /// <summary>Raised after a section is written, with the section's type.</summary>
+    public event Action<Type>? ConfigChanged;
+
+    public ConfigManager() : this(Env.UserConfigFile) { }
+
+    public ConfigManager(string path)
+    {
+        Path = path;
+        _root = Load(path);
+    }
+
+    private static JsonObject Load(string path)
+    {
+        try
+        {
+            if (File.Exists(path) && JsonNode.Parse(File.ReadAllText(path)) is JsonObject root)
+                return root;
+        }
+        catch (JsonException) { }
+        return [];
+    }
+
+    public T GetConfig<T>() where T : class, new()
+    {
+        lock (_lock)
+        {
+            try
+            {
+                return _root[typeof(T).Name]?.Deserialize<T>(JsonOptions) ?? new T();
+            }
+            catch (JsonException)
+            {
+                return new T();
+            }
+        }
+    }
+
+    public void SetConfig<T>(T config) where T : class, new()
+    {
+        lock (_lock)
+        {
+            _root[typeof(T).Name] = JsonSerializer.SerializeToNode(config, JsonOptions);
+            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(Path)!);
+            File.WriteAllText(Path, _root.ToJsonString(JsonOptions));
+        }
+        ConfigChanged?.Invoke(typeof(T));
+    }
+
+    /// <summary>Reads a section, changes it and writes it back.</summary>
+    public void Update<T>(Func<T, T> change) where T : class, new() => SetConfig(change(GetConfig<T>()));
+
+    /// <summary>Calls <paramref name="action"/> with the section now and each time it is written.</summary>
+    public void ListenConfig<T>(Action<T> action) where T : class, new()
+    {
+        action(GetConfig<T>());
+        ConfigChanged += type =>
+        {
+            if (type == typeof(T))
+                action(GetConfig<T>());
+        };
+    }
+}
