@@ -1,6 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.Utilities;
+using SyncClipboard.Core.Utilities.History;
 using SyncClipboard.Core.ViewModels;
 
 namespace SyncClipboard.Core;
@@ -29,6 +30,7 @@ public class AppCore
     {
         services.AddSingleton<ConfigManager>();
         services.AddSingleton<Logger>();
+        services.AddSingleton<HistoryManager>();
     }
 
     /// <summary>Builds the container with Core's services and the platform's, and makes it current.</summary>

@@ -1,0 +1,86 @@
+using System.Text.Json;
+using SyncClipboard.Core.Commons;
+
+namespace SyncClipboard.Core.Utilities.History;
+
+/// <summary>
+/// Keeps the clipboard history records in the app data folder: the records in history/history.json,
+/// their files in history/files/.
+/// </summary>
+public class HistoryManager
+{
+    private static readonly JsonSerializerOptions JsonOptions = new() { WriteIndented = true };
+    private readonly object _lock = new();
+    private List<HistoryRecord>? _records;
+
+    public string Folder { get; }
+    public string FileFolder => Path.Combine(Folder, "files");
+    private string RecordFile => Path.Combine(Folder, "history.json");
+
+    /// <summary>Raised after the records change.</summary>
+    public event Action? HistoryChanged;
+
+    public HistoryManager() : this(Path.Combine(Env.AppDataDirectory, "history")) { }
+
+    public HistoryManager(string folder)
+    {
+        Folder = folder;
+    }
+
+    private List<HistoryRecord> Records
+    {
+        get
+        {
+            if (_records is null)
+            {
+                _records = File.Exists(RecordFile)
+                    ? JsonSerializer.Deserialize<List<HistoryRecord>>(File.ReadAllText(RecordFile), JsonOptions) ?? []
+                    : [];
+            }
+            return _records;
+        }
+    }
+
+    public IReadOnlyList<HistoryRecord> GetRecords()
+    {
+        lock (_lock)
+            return [.. Records];
+    }
+
+    public HistoryRecord? GetRecord(string hash)
+    {
+        lock (_lock)
+            return Records.FirstOrDefault(r => r.Hash == hash);
+    }
+
+    /// <summary>Adds a record, or replaces the one with the same hash.</summary>
+    public void AddOrUpdate(HistoryRecord record)
+    {
+        lock (_lock)
+        {
+            var index = Records.FindIndex(r => r.Hash == record.Hash);
+            if (index >= 0)
+                Records[index] = record;
+            else
+                Records.Add(record);
+            Save();
+        }
+        HistoryChanged?.Invoke();
+    }
+
+    public void Remove(string hash)
+    {
+        lock (_lock)
+        {
+            Records.RemoveAll(r => r.Hash == hash);
+            Save();
+        }
+        HistoryChanged?.Invoke();
+    }
+
+    private void Save()
+    {
+        Directory.CreateDirectory(Folder);
+        File.WriteAllText(RecordFile, JsonSerializer.Serialize(Records, JsonOptions));
+    }
+}
