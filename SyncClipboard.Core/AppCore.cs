@@ -31,6 +31,8 @@ public class AppCore
         services.AddSingleton<ConfigManager>();
         services.AddSingleton<Logger>();
         services.AddSingleton<HistoryManager>();
+        services.AddTransient<HistoryExportViewModel>();
+        services.AddTransient<HistoryImportViewModel>();
     }
 
     /// <summary>Builds the container with Core's services and the platform's, and makes it current.</summary>

@@ -83,4 +83,21 @@ public class HistoryManager
         Directory.CreateDirectory(Folder);
         File.WriteAllText(RecordFile, JsonSerializer.Serialize(Records, JsonOptions));
     }
+
+    private int _backupSessionHeld;
+
+    /// <summary>Starts the one history export or import session; null while another runs. Disposing the session ends it.</summary>
+    public IDisposable? TryBeginBackupSession()
+        => Interlocked.Exchange(ref _backupSessionHeld, 1) == 0 ? new BackupSession(this) : null;
+
+    private sealed class BackupSession(HistoryManager manager) : IDisposable
+    {
+        private int _disposed;
+
+        public void Dispose()
+        {
+            if (Interlocked.Exchange(ref _disposed, 1) == 0)
+                Volatile.Write(ref manager._backupSessionHeld, 0);
+        }
+    }
 }
