@@ -68,6 +68,7 @@ public partial class HistoryExportViewModel : HistoryBackupViewModel
         ZipArchive? zip = null;
         try
         {
+            Directory.CreateDirectory(ExportDirectory);
             zip = new ZipArchive(File.Create(archivePath), ZipArchiveMode.Create);
             JsonArray manifest = [];
             foreach (var record in records)
@@ -96,8 +97,12 @@ public partial class HistoryExportViewModel : HistoryBackupViewModel
         }
         catch (Exception ex)
         {
-            zip?.Dispose();
-            File.Delete(archivePath);
+            if (zip is not null)
+            {
+                zip.Dispose();
+                File.Delete(archivePath);
+                ArchivePath = "";
+            }
             StatusMessage = ex is OperationCanceledException
                 ? Strings.HistoryExportCancelled
                 : string.Format(Strings.HistoryExportFailed, ex.Message);
