@@ -31,6 +31,16 @@ public class AppCore
         services.AddSingleton<ConfigManager>();
         services.AddSingleton<Logger>();
         services.AddSingleton<HistoryManager>();
+        services.AddSingleton<AppHttpClient>();
+
+        services.AddSingleton<SyncSettingViewModel>();
+        services.AddTransient<AccountConfigEditViewModel>();
+        services.AddSingleton<CliboardAssistantViewModel>();
+        services.AddSingleton<ClipboardAcquisitionRulesViewModel>();
+        services.AddSingleton<HotkeyViewModel>();
+        services.AddTransient<ProxySettingViewModel>();
+        services.AddSingleton<ServiceStatusViewModel>();
+        services.AddTransient<CurrentNetworkStatusViewModel>();
     }
 
     /// <summary>Builds the container with Core's services and the platform's, and makes it current.</summary>

@@ -1,4 +1,5 @@
 using Avalonia.Controls;
+using FluentAvalonia.UI.Controls;
 using FluentAvalonia.UI.Navigation;
 using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.ViewModels;

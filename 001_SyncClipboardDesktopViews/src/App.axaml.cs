@@ -1,0 +1,42 @@
+using Avalonia;
+using Avalonia.Controls.ApplicationLifetimes;
+using Avalonia.Markup.Xaml;
+using Microsoft.Extensions.DependencyInjection;
+using SyncClipboard.Core;
+using SyncClipboard.Core.Interfaces;
+using SyncClipboard.Desktop.ViewModels;
+using SyncClipboard.Desktop.Views;
+
+namespace SyncClipboard.Desktop;
+
+public partial class App : Application
+{
+    public static new App Current => (App)Application.Current!;
+
+    public IServiceProvider Services => AppCore.Current.Services;
+
+    public MainWindow MainWindow { get; private set; } = null!;
+
+    public override void Initialize()
+    {
+        AvaloniaXamlLoader.Load(this);
+    }
+
+    public override void OnFrameworkInitializationCompleted()
+    {
+        AppCore.Build(ConfigurePlatformServices);
+        MainWindow = Services.GetRequiredService<MainWindow>();
+        if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop)
+        {
+            desktop.MainWindow = MainWindow;
+        }
+        base.OnFrameworkInitializationCompleted();
+    }
+
+    private static void ConfigurePlatformServices(IServiceCollection services)
+    {
+        services.AddSingleton<MainWindow>();
+        services.AddSingleton<IMainWindow>(sp => sp.GetRequiredService<MainWindow>());
+        services.AddSingleton<DiagnoseViewModel>();
+    }
+}

@@ -1,0 +1,15 @@
+using System.Globalization;
+using Avalonia.Data.Converters;
+using SyncClipboard.Core.ViewModels;
+
+namespace SyncClipboard.Desktop.ValueConverters;
+
+/// <summary>A service's running state to its status glyph.</summary>
+public class BoolToFontIcon : IValueConverter
+{
+    public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
+        => Core.ViewModels.Converter.ServiceStatusToFontIcon(value is not true);
+
+    public object? ConvertBack(object? value, Type targetType, object? parameter, CultureInfo culture)
+        => throw new NotSupportedException();
+}

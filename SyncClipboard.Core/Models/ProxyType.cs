@@ -1,0 +1,8 @@
+namespace SyncClipboard.Core.Models;
+
+public enum ProxyType
+{
+    None,
+    System,
+    Custom,
+}

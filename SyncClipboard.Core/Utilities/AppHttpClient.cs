@@ -1,0 +1,30 @@
+using System.Net;
+using SyncClipboard.Core.Commons;
+using SyncClipboard.Core.Models;
+using SyncClipboard.Core.Models.UserConfigs;
+
+namespace SyncClipboard.Core.Utilities;
+
+/// <summary>The program's one HttpClient setup for outgoing requests; it follows the proxy setting.</summary>
+public class AppHttpClient
+{
+    private HttpClient _client = null!;
+
+    public HttpClient Client => _client;
+
+    public AppHttpClient(ConfigManager configManager)
+    {
+        configManager.ListenConfig<ProxyConfig>(config => _client = new HttpClient(CreateHandler(config), true)
+        {
+            Timeout = Timeout.InfiniteTimeSpan,
+        });
+    }
+
+    private static HttpMessageHandler CreateHandler(ProxyConfig config) => new SocketsHttpHandler
+    {
+        UseProxy = config.Type != ProxyType.None,
+        Proxy = config.Type == ProxyType.Custom && !string.IsNullOrWhiteSpace(config.Address)
+            ? new WebProxy(config.Address)
+            : null,
+    };
+}
