@@ -31,6 +31,8 @@ public class AppCore
         services.AddSingleton<ConfigManager>();
         services.AddSingleton<Logger>();
         services.AddSingleton<HistoryManager>();
+        services.AddSingleton<HistoryViewModel>();
+        services.AddTransient<HistoryTagBarSettingsViewModel>();
     }
 
     /// <summary>Builds the container with Core's services and the platform's, and makes it current.</summary>

@@ -7,7 +7,7 @@ namespace SyncClipboard.Core.Utilities.History;
 /// Keeps the clipboard history records in the app data folder: the records in history/history.json,
 /// their files in history/files/.
 /// </summary>
-public class HistoryManager
+public partial class HistoryManager
 {
     private static readonly JsonSerializerOptions JsonOptions = new() { WriteIndented = true };
     private readonly object _lock = new();
