@@ -41,6 +41,8 @@ public class AppCore
         services.AddTransient<ProxySettingViewModel>();
         services.AddSingleton<ServiceStatusViewModel>();
         services.AddTransient<CurrentNetworkStatusViewModel>();
+        services.AddSingleton<HistoryViewModel>();
+        services.AddTransient<HistoryTagBarSettingsViewModel>();
     }
 
     /// <summary>Builds the container with Core's services and the platform's, and makes it current.</summary>
