@@ -31,6 +31,18 @@ public class AppCore
         services.AddSingleton<ConfigManager>();
         services.AddSingleton<Logger>();
         services.AddSingleton<HistoryManager>();
+        services.AddSingleton<AppHttpClient>();
+
+        services.AddSingleton<SyncSettingViewModel>();
+        services.AddTransient<AccountConfigEditViewModel>();
+        services.AddSingleton<CliboardAssistantViewModel>();
+        services.AddSingleton<ClipboardAcquisitionRulesViewModel>();
+        services.AddSingleton<HotkeyViewModel>();
+        services.AddTransient<ProxySettingViewModel>();
+        services.AddSingleton<ServiceStatusViewModel>();
+        services.AddTransient<CurrentNetworkStatusViewModel>();
+        services.AddSingleton<HistoryViewModel>();
+        services.AddTransient<HistoryTagBarSettingsViewModel>();
         services.AddTransient<HistoryExportViewModel>();
         services.AddTransient<HistoryImportViewModel>();
     }
