@@ -38,5 +38,8 @@ public partial class App : Application
         services.AddSingleton<MainWindow>();
         services.AddSingleton<IMainWindow>(sp => sp.GetRequiredService<MainWindow>());
         services.AddSingleton<DiagnoseViewModel>();
+        services.AddSingleton<IMainWindowDialog, MainWindowDialog>();
+        services.AddSingleton<IHistoryImportDialog, HistoryImportDialogPresenter>();
+        services.AddSingleton<IHistoryExportDialog, HistoryExportDialogPresenter>();
     }
 }

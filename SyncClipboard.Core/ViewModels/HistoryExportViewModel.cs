@@ -27,7 +27,7 @@ public partial class HistoryExportViewModel : HistoryBackupViewModel
     public string Description { get; }
 
     [ObservableProperty]
-    private string _exportDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+    private string _exportDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.DoNotVerify);
 
     [ObservableProperty]
     private string _statusMessage = "";
