@@ -43,6 +43,15 @@ public class AppCore
         services.AddTransient<CurrentNetworkStatusViewModel>();
         services.AddSingleton<HistoryViewModel>();
         services.AddTransient<HistoryTagBarSettingsViewModel>();
+        AddFilter(services, SyncFilterSettingViewModel.ClipboardOwnerFilter, canExcludeFromHistory: true);
+        AddFilter(services, SyncFilterSettingViewModel.TextFilter, canExcludeFromHistory: true);
+        AddFilter(services, SyncFilterSettingViewModel.FileFilter, canExcludeFromHistory: true);
+        AddFilter(services, SyncFilterSettingViewModel.EasyCopyImageFilter, canExcludeFromHistory: false);
+    }
+
+    private static void AddFilter(IServiceCollection services, string key, bool canExcludeFromHistory)
+    {
+        services.AddKeyedSingleton(key, (sp, _) => new SyncFilterSettingViewModel(sp.GetRequiredService<ConfigManager>(), key, canExcludeFromHistory));
     }
 
     /// <summary>Builds the container with Core's services and the platform's, and makes it current.</summary>

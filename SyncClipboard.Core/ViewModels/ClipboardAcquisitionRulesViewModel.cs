@@ -1,9 +1,11 @@
 using CommunityToolkit.Mvvm.ComponentModel;
+using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.Models;
+using SyncClipboard.Core.Models.UserConfigs;
 
 namespace SyncClipboard.Core.ViewModels;
 
-public partial class ClipboardAcquisitionRulesViewModel : ObservableObject
+public partial class ClipboardAcquisitionRulesViewModel(ConfigManager configManager) : ObservableObject
 {
     public static IEnumerable<LocaleString<TextImageRule>> TextImageRules { get; } =
     [
@@ -12,6 +14,13 @@ public partial class ClipboardAcquisitionRulesViewModel : ObservableObject
         new(Models.TextImageRule.OnlyImage, "Only image"),
     ];
 
-    [ObservableProperty]
-    public partial LocaleString<TextImageRule> TextImageRule { get; set; } = TextImageRules.First();
+    public LocaleString<TextImageRule> TextImageRule
+    {
+        get => LocaleString<TextImageRule>.Match(TextImageRules, configManager.GetConfig<SyncConfig>().TextImageRule);
+        set
+        {
+            configManager.Update<SyncConfig>(c => c with { TextImageRule = value.Key });
+            OnPropertyChanged();
+        }
+    }
 }
