@@ -1,0 +1,49 @@
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
+using FluentAvalonia.UI.Controls;
+using Microsoft.Extensions.DependencyInjection;
+using SyncClipboard.Core.Commons;
+using SyncClipboard.Core.Models.UserConfigs;
+using SyncClipboard.Core.ViewModels;
+using SyncClipboard.Desktop.Views;
+
+namespace SyncClipboard.Desktop.Tests;
+
+public class SyncPagesTests
+{
+    [AvaloniaFact]
+    public void CommandsOpenTheirPagesAndFiltersAndNumbersReachTheConfig()
+    {
+        var window = App.Current.MainWindow;
+        window.Show();
+        var services = App.Current.Services;
+        var sync = services.GetRequiredService<SyncSettingViewModel>();
+        Control Page() => (Control)window.GetVisualDescendants().OfType<FAFrame>().Single().Content!;
+
+        window.NavigateTo(PageDefinition.SyncSetting);
+        sync.ClipboardAcquisitionRuleCommand.Execute(null);
+        Assert.IsType<ClipboardAcquisitionRulesPage>(Page());
+
+        window.NavigateTo(PageDefinition.SyncSetting);
+        sync.ContentControlCommand.Execute(null);
+        window.UpdateLayout();
+        var numbers = Page().GetVisualDescendants().OfType<NumericUpDown>().Single();
+        numbers.Value = 123;
+        Assert.Equal(123, services.GetRequiredService<ConfigManager>().GetConfig<SyncConfig>().MaxFileSizeMB);
+
+        (Action Open, string Key)[] filters =
+        [
+            (() => sync.SetTextSyncFilterCommand.Execute(null), SyncFilterSettingViewModel.TextFilter),
+            (() => sync.SetFileSyncFilterCommand.Execute(null), SyncFilterSettingViewModel.FileFilter),
+            (() => sync.ClipboardOwnerFilterCommand.Execute(null), SyncFilterSettingViewModel.ClipboardOwnerFilter),
+            (() => services.GetRequiredService<CliboardAssistantViewModel>().OpenEasyCopyImageFilterCommand.Execute(null), SyncFilterSettingViewModel.EasyCopyImageFilter),
+        ];
+        foreach (var (open, key) in filters)
+        {
+            open();
+            Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+            Assert.Same(services.GetRequiredKeyedService<SyncFilterSettingViewModel>(key), Assert.IsType<SyncFilterSettingPage>(Page()).DataContext);
+        }
+    }
+}
