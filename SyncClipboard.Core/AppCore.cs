@@ -32,6 +32,7 @@ public class AppCore
         services.AddSingleton<Logger>();
         services.AddSingleton<HistoryManager>();
         services.AddSingleton<AppHttpClient>();
+        services.AddSingleton<UpdateChecker>();
 
         services.AddSingleton<SyncSettingViewModel>();
         services.AddTransient<AccountConfigEditViewModel>();
@@ -43,6 +44,7 @@ public class AppCore
         services.AddTransient<CurrentNetworkStatusViewModel>();
         services.AddSingleton<HistoryViewModel>();
         services.AddTransient<HistoryTagBarSettingsViewModel>();
+        services.AddSingleton<AboutViewModel>();
     }
 
     /// <summary>Builds the container with Core's services and the platform's, and makes it current.</summary>

@@ -4,6 +4,7 @@ using Avalonia.Markup.Xaml;
 using Microsoft.Extensions.DependencyInjection;
 using SyncClipboard.Core;
 using SyncClipboard.Core.Interfaces;
+using SyncClipboard.Core.ViewModels;
 using SyncClipboard.Desktop.ViewModels;
 using SyncClipboard.Desktop.Views;
 
@@ -30,6 +31,7 @@ public partial class App : Application
         {
             desktop.MainWindow = MainWindow;
         }
+        Services.GetRequiredService<AboutViewModel>().CheckUpdateAtStartUp();
         base.OnFrameworkInitializationCompleted();
     }
 
