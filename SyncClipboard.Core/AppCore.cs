@@ -32,6 +32,7 @@ public class AppCore
         services.AddSingleton<Logger>();
         services.AddSingleton<HistoryManager>();
         services.AddSingleton<AppHttpClient>();
+        services.AddSingleton<UpdateChecker>();
 
         services.AddSingleton<SyncSettingViewModel>();
         services.AddTransient<AccountConfigEditViewModel>();
@@ -45,6 +46,7 @@ public class AppCore
         services.AddTransient<HistoryTagBarSettingsViewModel>();
         services.AddTransient<HistoryExportViewModel>();
         services.AddTransient<HistoryImportViewModel>();
+        services.AddSingleton<AboutViewModel>();
         AddFilter(services, SyncFilterSettingViewModel.ClipboardOwnerFilter, canExcludeFromHistory: true);
         AddFilter(services, SyncFilterSettingViewModel.TextFilter, canExcludeFromHistory: true);
         AddFilter(services, SyncFilterSettingViewModel.FileFilter, canExcludeFromHistory: true);
