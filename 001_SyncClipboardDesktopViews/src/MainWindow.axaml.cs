@@ -70,6 +70,7 @@ public partial class MainWindow : Window, IMainWindow
         _ParentTitle.Text = _pages.Count > 1 ? _pages[^2].Title : null;
         _ParentTitle.IsVisible = _Separator.IsVisible = _pages.Count > 1;
         _NavigationView.IsBackEnabled = _pages.Count > 1;
+        _ScrollViewer.Offset = default;
     }
 
     public void DispableScrollViewer()
