@@ -26,21 +26,6 @@ public partial class SyncSettingViewModel : ObservableObject
 
     private IMainWindow MainWindow => _services.GetRequiredService<IMainWindow>();
 
-    [ObservableProperty]
-    [NotifyPropertyChangedFor(nameof(HasAccount), nameof(IsNotLoggedIn))]
-    public partial IEnumerable<AccountViewModel> SyncAccounts { get; set; } = [];
-    [ObservableProperty]
-    [NotifyPropertyChangedFor(nameof(HasCurrentAccount))]
-    public partial AccountViewModel? CurrentAccount { get; set; }
-    public bool HasAccount => SyncAccounts.Any();
-    public bool IsNotLoggedIn => !HasAccount;
-    public bool HasCurrentAccount => CurrentAccount is not null;
-
-    [ObservableProperty]
-    public partial string NetworkSwitchSSIDString { get; set; } = "";
-    [ObservableProperty]
-    public partial bool AutoSelectAccountEnabled { get; set; }
-
     private void LoadAccounts(AccountsConfig config)
     {
         _loadingAccounts = true;
@@ -63,6 +48,21 @@ public partial class SyncSettingViewModel : ObservableObject
         if (!_loadingAccounts)
             _configManager.Update<AccountsConfig>(config => config with { AutoSelectAccountEnabled = value });
     }
+
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(HasAccount), nameof(IsNotLoggedIn))]
+    public partial IEnumerable<AccountViewModel> SyncAccounts { get; set; } = [];
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(HasCurrentAccount))]
+    public partial AccountViewModel? CurrentAccount { get; set; }
+    public bool HasAccount => SyncAccounts.Any();
+    public bool IsNotLoggedIn => !HasAccount;
+    public bool HasCurrentAccount => CurrentAccount is not null;
+
+    [ObservableProperty]
+    public partial string NetworkSwitchSSIDString { get; set; } = "";
+    [ObservableProperty]
+    public partial bool AutoSelectAccountEnabled { get; set; }
 
     [ObservableProperty]
     public partial bool SyncEnabled { get; set; }
