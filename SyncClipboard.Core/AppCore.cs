@@ -33,6 +33,7 @@ public class AppCore
         services.AddSingleton<HistoryManager>();
         services.AddSingleton<AppHttpClient>();
         services.AddSingleton<UpdateChecker>();
+        services.AddSingleton<NetworkAccountSwitchService>();
 
         services.AddSingleton<SyncSettingViewModel>();
         services.AddTransient<AccountConfigEditViewModel>();

@@ -5,6 +5,7 @@ using Microsoft.Extensions.DependencyInjection;
 using SyncClipboard.Core;
 using SyncClipboard.Core.Interfaces;
 using SyncClipboard.Core.ViewModels;
+using SyncClipboard.Core.Utilities;
 using SyncClipboard.Desktop.ViewModels;
 using SyncClipboard.Desktop.Views;
 
@@ -26,6 +27,7 @@ public partial class App : Application
     public override void OnFrameworkInitializationCompleted()
     {
         AppCore.Build(ConfigurePlatformServices);
+        Services.GetRequiredService<NetworkAccountSwitchService>().Start();
         MainWindow = Services.GetRequiredService<MainWindow>();
         if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop)
         {
