@@ -1,12 +1,6 @@
-namespace SyncClipboard.Core.Utilities.History;
+using SyncClipboard.Abstract;
 
-public enum HistoryType
-{
-    Text,
-    Image,
-    File,
-    Group,
-}
+namespace SyncClipboard.Core.Utilities.History;
 
 /// <summary>One clipboard history record.</summary>
 public class HistoryRecord
