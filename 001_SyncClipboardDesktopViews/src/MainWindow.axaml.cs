@@ -36,7 +36,7 @@ public partial class MainWindow : Window, IMainWindow
     {
         _pages.Clear();
         _pages.Add(page);
-        _NavigationView.SelectedItem = _NavigationView.MenuItems.OfType<FANavigationViewItem>().FirstOrDefault(i => i.Tag == page);
+        _NavigationView.SelectedItem = _NavigationView.MenuItems.OfType<FANavigationViewItem>().FirstOrDefault(i => Equals(i.Tag, page));
         _Frame.Navigate(PageType(page));
         UpdateTitle();
     }

@@ -24,6 +24,8 @@ public class ConfigManager
     {
         Path = path;
         _root = Load(path);
+        if (!File.Exists(path))
+            Save();
     }
 
     private static JsonObject Load(string path)
@@ -57,10 +59,15 @@ public class ConfigManager
         lock (_lock)
         {
             _root[typeof(T).Name] = JsonSerializer.SerializeToNode(config, JsonOptions);
-            Directory.CreateDirectory(System.IO.Path.GetDirectoryName(Path)!);
-            File.WriteAllText(Path, _root.ToJsonString(JsonOptions));
+            Save();
         }
         ConfigChanged?.Invoke(typeof(T));
+    }
+
+    private void Save()
+    {
+        Directory.CreateDirectory(System.IO.Path.GetDirectoryName(Path)!);
+        File.WriteAllText(Path, _root.ToJsonString(JsonOptions));
     }
 
     /// <summary>Reads a section, changes it and writes it back.</summary>
