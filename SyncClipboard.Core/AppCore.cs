@@ -32,6 +32,7 @@ public class AppCore
         services.AddSingleton<Logger>();
         services.AddSingleton<HistoryManager>();
         services.AddSingleton<AppHttpClient>();
+        services.AddSingleton<HotkeyManager>();
 
         services.AddSingleton<SyncSettingViewModel>();
         services.AddTransient<AccountConfigEditViewModel>();

@@ -4,6 +4,7 @@ using Avalonia.Markup.Xaml;
 using Microsoft.Extensions.DependencyInjection;
 using SyncClipboard.Core;
 using SyncClipboard.Core.Interfaces;
+using SyncClipboard.Core.Utilities;
 using SyncClipboard.Desktop.ViewModels;
 using SyncClipboard.Desktop.Views;
 
@@ -25,6 +26,7 @@ public partial class App : Application
     public override void OnFrameworkInitializationCompleted()
     {
         AppCore.Build(ConfigurePlatformServices);
+        Services.GetRequiredService<HotkeyManager>().Start();
         MainWindow = Services.GetRequiredService<MainWindow>();
         if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop)
         {
@@ -38,5 +40,7 @@ public partial class App : Application
         services.AddSingleton<MainWindow>();
         services.AddSingleton<IMainWindow>(sp => sp.GetRequiredService<MainWindow>());
         services.AddSingleton<DiagnoseViewModel>();
+        services.AddSingleton<IHotkeyRegistry, X11HotkeyRegistry>();
+        services.AddTransient<IHotkeyExceptionDialog, HotkeyExceptionDialog>();
     }
 }

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Text.Json;
 using Avalonia.Data.Converters;
 using SyncClipboard.Core.Models.Keyboard;
 
@@ -8,7 +9,7 @@ namespace SyncClipboard.Desktop.ValueConverters;
 public class KeyToJsonStringConverter : IValueConverter
 {
     public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture)
-        => value is Key key ? key.ToString() : null;
+        => value is Key key ? JsonSerializer.Serialize(key).Trim('"') : null;
 
     public object? ConvertBack(object? value, Type targetType, object? parameter, CultureInfo culture)
         => throw new NotSupportedException();

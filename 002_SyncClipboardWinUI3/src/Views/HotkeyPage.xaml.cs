@@ -28,6 +28,6 @@ public sealed partial class HotkeyPage : Page
 
     private void SetToDefaultButtonClick(object sender, Microsoft.UI.Xaml.RoutedEventArgs d)
     {
-        _viewModel.SetToDefaultCommand.Execute((string)((Button)sender).DataContext);
+        _viewModel.CmdReset.Execute((string)((Button)sender).DataContext);
     }
 }

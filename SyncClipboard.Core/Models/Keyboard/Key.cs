@@ -1,6 +1,9 @@
+using System.Text.Json.Serialization;
+
 namespace SyncClipboard.Core.Models.Keyboard;
 
 /// <summary>A key of the keyboard, whatever the platform reports it as.</summary>
+[JsonConverter(typeof(JsonStringEnumConverter<Key>))]
 public enum Key
 {
     None,
