@@ -7,7 +7,8 @@ namespace SyncClipboard.Desktop;
 
 /// <summary>
 /// Global hotkeys on X11: XGrabKey on the root window of a display connection of its own (in each CapsLock and
-/// NumLock state), whose key presses a thread of its own reads.
+/// NumLock state), whose key presses a thread of its own reads. The connection is used under a lock, so that the
+/// error of a refused grab reaches the thread that made it.
 /// </summary>
 public sealed class X11HotkeyRegistry : IHotkeyRegistry
 {
@@ -44,34 +45,42 @@ public sealed class X11HotkeyRegistry : IHotkeyRegistry
         var grab = Grab(hotkey);
         if (grab.KeyCode == 0)
             return false;
-        // Another client's grab of the key fails with BadAccess, which only the error handler hears.
-        _grabFailed = false;
-        _previousErrorHandler = XSetErrorHandler(Marshal.GetFunctionPointerForDelegate(_onError));
-        foreach (var state in LockStates)
-            XGrabKey(_display, grab.KeyCode, grab.Modifiers | state, _root, false, GrabModeAsync, GrabModeAsync);
-        XSync(_display, false);
-        XSetErrorHandler(_previousErrorHandler);
-        if (_grabFailed)
-        {
-            Unregister(hotkey);
-            return false;
-        }
         lock (_handlers)
-            _handlers[grab] = handler;
-        return true;
+        {
+            // Another client's grab of the key fails with BadAccess, which only the error handler hears.
+            _grabFailed = false;
+            _previousErrorHandler = XSetErrorHandler(Marshal.GetFunctionPointerForDelegate(_onError));
+            foreach (var state in LockStates)
+                XGrabKey(_display, grab.KeyCode, grab.Modifiers | state, _root, false, GrabModeAsync, GrabModeAsync);
+            XSync(_display, false);
+            XSetErrorHandler(_previousErrorHandler);
+            if (!_grabFailed)
+                _handlers[grab] = handler;
+        }
+        if (_grabFailed)
+            Unregister(hotkey);
+        return !_grabFailed;
     }
 
     public void Unregister(Hotkey hotkey)
     {
-        var grab = Grab(hotkey);
-        foreach (var state in LockStates)
-            XUngrabKey(_display, grab.KeyCode, grab.Modifiers | state, _root);
-        XFlush(_display);
         lock (_handlers)
+        {
+            var grab = Grab(hotkey);
+            foreach (var state in LockStates)
+                XUngrabKey(_display, grab.KeyCode, grab.Modifiers | state, _root);
+            XFlush(_display);
             _handlers.Remove(grab);
+        }
     }
 
     public string? ActiveWindowClass()
+    {
+        lock (_handlers)
+            return ReadActiveWindowClass();
+    }
+
+    private string? ReadActiveWindowClass()
     {
         var property = XInternAtom(_display, "_NET_ACTIVE_WINDOW", false);
         if (XGetWindowProperty(_display, _root, property, 0, 1, false, IntPtr.Zero, out _, out _, out var count, out _, out var data) != 0)
@@ -97,16 +106,20 @@ public sealed class X11HotkeyRegistry : IHotkeyRegistry
 
     private void ReadEvents()
     {
+        var connection = new PollFd { Fd = XConnectionNumber(_display), Events = 1 };
         while (true)
         {
-            XNextEvent(_display, out var e);
-            if (e.Type != KeyPress)
-                continue;
-            Action? handler;
+            // Waits outside the lock; the timeout picks up events that another thread's call read from the connection.
+            poll(ref connection, 1, 200);
             lock (_handlers)
-                _handlers.TryGetValue((e.KeyCode, e.State & (ShiftMask | ControlMask | Mod1Mask | Mod4Mask)), out handler);
-            if (handler is not null)
-                Dispatcher.UIThread.Post(handler);
+            {
+                while (XPending(_display) > 0)
+                {
+                    XNextEvent(_display, out var e);
+                    if (e.Type == KeyPress && _handlers.TryGetValue((e.KeyCode, e.State & (ShiftMask | ControlMask | Mod1Mask | Mod4Mask)), out var handler))
+                        Dispatcher.UIThread.Post(handler);
+                }
+            }
         }
     }
 
@@ -177,6 +190,14 @@ public sealed class X11HotkeyRegistry : IHotkeyRegistry
     }
 
     [StructLayout(LayoutKind.Sequential)]
+    private struct PollFd
+    {
+        public int Fd;
+        public short Events;
+        public short Revents;
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
     private struct XClassHint
     {
         public IntPtr ResName;
@@ -191,6 +212,9 @@ public sealed class X11HotkeyRegistry : IHotkeyRegistry
     [DllImport(LibX11)] private static extern int XUngrabKey(IntPtr display, int keycode, uint modifiers, IntPtr grabWindow);
     [DllImport(LibX11)] private static extern int XSync(IntPtr display, bool discard);
     [DllImport(LibX11)] private static extern int XFlush(IntPtr display);
+    [DllImport("libc")] private static extern int poll(ref PollFd fds, nuint count, int timeout);
+    [DllImport(LibX11)] private static extern int XConnectionNumber(IntPtr display);
+    [DllImport(LibX11)] private static extern int XPending(IntPtr display);
     [DllImport(LibX11)] private static extern int XNextEvent(IntPtr display, out XKeyEvent e);
     [DllImport(LibX11)] private static extern IntPtr XStringToKeysym(string name);
     [DllImport(LibX11)] private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
