@@ -34,6 +34,7 @@ public class AppCore
         services.AddSingleton<AppHttpClient>();
         services.AddSingleton<UpdateChecker>();
         services.AddSingleton<NetworkAccountSwitchService>();
+        services.AddSingleton<HotkeyManager>();
 
         services.AddSingleton<SyncSettingViewModel>();
         services.AddTransient<AccountConfigEditViewModel>();

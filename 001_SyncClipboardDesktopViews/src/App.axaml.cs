@@ -28,6 +28,7 @@ public partial class App : Application
     {
         AppCore.Build(ConfigurePlatformServices);
         Services.GetRequiredService<NetworkAccountSwitchService>().Start();
+        Services.GetRequiredService<HotkeyManager>().Start();
         MainWindow = Services.GetRequiredService<MainWindow>();
         if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop)
         {
@@ -45,5 +46,7 @@ public partial class App : Application
         services.AddSingleton<IMainWindowDialog, MainWindowDialog>();
         services.AddSingleton<IHistoryImportDialog, HistoryImportDialogPresenter>();
         services.AddSingleton<IHistoryExportDialog, HistoryExportDialogPresenter>();
+        services.AddSingleton<IHotkeyRegistry, X11HotkeyRegistry>();
+        services.AddTransient<IHotkeyExceptionDialog, HotkeyExceptionDialog>();
     }
 }
