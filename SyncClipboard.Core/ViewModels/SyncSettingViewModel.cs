@@ -23,6 +23,12 @@ public partial class SyncSettingViewModel : ObservableObject
         _configManager = configManager;
         _services = services;
         configManager.ListenConfig<AccountsConfig>(LoadAccounts);
+        // The syncing hotkey switches the setting while the page may be shown.
+        configManager.ConfigChanged += type =>
+        {
+            if (type == typeof(SyncConfig))
+                OnPropertyChanged(nameof(SyncEnabled));
+        };
     }
 
     private IMainWindow MainWindow => _services.GetRequiredService<IMainWindow>();
