@@ -43,6 +43,8 @@ public class AppCore
         services.AddTransient<CurrentNetworkStatusViewModel>();
         services.AddSingleton<HistoryViewModel>();
         services.AddTransient<HistoryTagBarSettingsViewModel>();
+        services.AddSingleton<SystemSettingViewModel>();
+        services.AddSingleton<AdvancedSettingViewModel>();
     }
 
     /// <summary>Builds the container with Core's services and the platform's, and makes it current.</summary>
@@ -52,6 +54,7 @@ public class AppCore
         ConfigureServices(services);
         addPlatformServices(services);
         _current = new AppCore(services.BuildServiceProvider());
+        StartUp.Run(_current.Services);
         return _current;
     }
 }

@@ -2,8 +2,12 @@ using Avalonia;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Markup.Xaml;
 using Microsoft.Extensions.DependencyInjection;
+using Avalonia.Styling;
 using SyncClipboard.Core;
+using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.Interfaces;
+using SyncClipboard.Core.Models;
+using SyncClipboard.Core.Models.UserConfigs;
 using SyncClipboard.Desktop.ViewModels;
 using SyncClipboard.Desktop.Views;
 
@@ -26,7 +30,16 @@ public partial class App : Application
     {
         AppCore.Build(ConfigurePlatformServices);
         MainWindow = Services.GetRequiredService<MainWindow>();
-        if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop)
+        var configManager = Services.GetRequiredService<ConfigManager>();
+        configManager.ListenConfig<ProgramConfig>(config => RequestedThemeVariant = config.Theme switch
+        {
+            ThemeType.Light => ThemeVariant.Light,
+            ThemeType.Dark => ThemeVariant.Dark,
+            _ => ThemeVariant.Default,
+        });
+        // With no main window given, the lifetime starts without showing one.
+        if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop
+            && !configManager.GetConfig<ProgramConfig>().HideWindowOnStartUp)
         {
             desktop.MainWindow = MainWindow;
         }
@@ -38,5 +51,6 @@ public partial class App : Application
         services.AddSingleton<MainWindow>();
         services.AddSingleton<IMainWindow>(sp => sp.GetRequiredService<MainWindow>());
         services.AddSingleton<DiagnoseViewModel>();
+        services.AddSingleton<IMainWindowDialog, MainWindowDialog>();
     }
 }

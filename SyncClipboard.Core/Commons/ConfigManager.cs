@@ -13,16 +13,22 @@ public class ConfigManager
     private readonly object _lock = new();
     private JsonObject _root;
 
-    public string Path { get; }
+    private readonly string? _path;
+
+    /// <summary>The file; with none given, Env.UserConfigFile, so it follows a move of the app data or the config.</summary>
+    public string Path => _path ?? Env.UserConfigFile;
 
     /// <summary>Raised after a section is written, with the section's type.</summary>
     public event Action<Type>? ConfigChanged;
 
-    public ConfigManager() : this(Env.UserConfigFile) { }
+    public ConfigManager()
+    {
+        _root = Load(Path);
+    }
 
     public ConfigManager(string path)
     {
-        Path = path;
+        _path = path;
         _root = Load(path);
     }
 

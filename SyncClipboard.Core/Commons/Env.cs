@@ -11,9 +11,16 @@ public static class Env
     public static string DefaultAppDataDirectory => Path.Combine(
         Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.DoNotVerify), SoftName);
 
-    public static string AppDataDirectory => Directory.CreateDirectory(DefaultAppDataDirectory).FullName;
+    /// <summary>Names the app data folder the user chose; it lives in the default folder.</summary>
+    public static string AppDataPointerFile => Path.Combine(DefaultAppDataDirectory, "AppDataFolder.txt");
 
-    public static string UserConfigFile => Path.Combine(AppDataDirectory, "SyncClipboard.json");
+    public static string AppDataDirectory => Directory.CreateDirectory(
+        File.Exists(AppDataPointerFile) ? File.ReadAllText(AppDataPointerFile) : DefaultAppDataDirectory).FullName;
+
+    /// <summary>The user config beside the program; when it exists it is used instead of the app data folder's.</summary>
+    public static string PortableUserConfigFile => Path.Combine(ProgramDirectory, "SyncClipboard.json");
+    public static string UserConfigFile => File.Exists(PortableUserConfigFile)
+        ? PortableUserConfigFile : Path.Combine(AppDataDirectory, "SyncClipboard.json");
     public static string LogFolder => Path.Combine(AppDataDirectory, "log");
     public static string TemplateFileFolder => Path.Combine(AppDataDirectory, "temp");
 }

@@ -7,13 +7,19 @@ public class Logger
 {
     private readonly object _lock = new();
 
-    public string Folder { get; }
+    private readonly string? _folder;
 
-    public Logger() : this(Env.LogFolder) { }
+    /// <summary>The log folder; with none given, Env.LogFolder, so it follows a move of the app data.</summary>
+    public string Folder => _folder ?? Env.LogFolder;
+
+    /// <summary>While on, the detailed entries are written too.</summary>
+    public bool DiagnoseMode { get; set; }
+
+    public Logger() { }
 
     public Logger(string folder)
     {
-        Folder = folder;
+        _folder = folder;
     }
 
     public void Write(string tag, string message)
@@ -31,4 +37,11 @@ public class Logger
     }
 
     public void Write(string message) => Write("INFO", message);
+
+    /// <summary>Writes a detailed entry, only in diagnose mode.</summary>
+    public void WriteDetail(string tag, string message)
+    {
+        if (DiagnoseMode)
+            Write(tag, message);
+    }
 }

@@ -13,18 +13,21 @@ public partial class HistoryManager
     private readonly object _lock = new();
     private List<HistoryRecord>? _records;
 
-    public string Folder { get; }
+    private readonly string? _folder;
+
+    /// <summary>With none given, the app data folder's history/, so it follows a move of the app data.</summary>
+    public string Folder => _folder ?? Path.Combine(Env.AppDataDirectory, "history");
     public string FileFolder => Path.Combine(Folder, "files");
     private string RecordFile => Path.Combine(Folder, "history.json");
 
     /// <summary>Raised after the records change.</summary>
     public event Action? HistoryChanged;
 
-    public HistoryManager() : this(Path.Combine(Env.AppDataDirectory, "history")) { }
+    public HistoryManager() { }
 
     public HistoryManager(string folder)
     {
-        Folder = folder;
+        _folder = folder;
     }
 
     private List<HistoryRecord> Records

@@ -1,0 +1,8 @@
+namespace SyncClipboard.Core.Models;
+
+public enum ThemeType
+{
+    System,
+    Light,
+    Dark,
+}
