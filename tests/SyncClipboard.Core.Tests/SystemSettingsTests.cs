@@ -42,7 +42,7 @@ public class SystemSettingsTests
     }
 
     [Fact]
-    public async Task MovedAppDataIsUsedFromThenOnAndAfterARestartAndMovesBackToTheDefault()
+    public async Task MovedAppDataAndConfigAreUsedFromThenOnAndAfterARestartAndMoveBack()
     {
         var configManager = new ConfigManager();
         var settings = Services(configManager).GetRequiredService<SystemSettingViewModel>();
@@ -62,6 +62,12 @@ public class SystemSettingsTests
         Assert.Equal(Env.DefaultAppDataDirectory, Env.AppDataDirectory);
         Assert.Empty(Directory.GetFileSystemEntries(folder));
         Assert.Equal(9, Services(new ConfigManager()).GetRequiredService<SystemSettingViewModel>().LogRemainDays);
+
+        settings.UserConfigPosition = SystemSettingViewModel.UserConfigPositions.Last();
+        Assert.Equal(Env.PortableUserConfigFile, configManager.Path);
+        Assert.Equal(9, Services(new ConfigManager()).GetRequiredService<SystemSettingViewModel>().LogRemainDays);
+        settings.UserConfigPosition = SystemSettingViewModel.UserConfigPositions.First();
+        Assert.False(File.Exists(Env.PortableUserConfigFile));
     }
 
     [Fact]
