@@ -49,6 +49,8 @@ public class AppCore
         services.AddTransient<HistoryExportViewModel>();
         services.AddTransient<HistoryImportViewModel>();
         services.AddSingleton<AboutViewModel>();
+        services.AddSingleton<SystemSettingViewModel>();
+        services.AddSingleton<AdvancedSettingViewModel>();
         AddFilter(services, SyncFilterSettingViewModel.ClipboardOwnerFilter, canExcludeFromHistory: true);
         AddFilter(services, SyncFilterSettingViewModel.TextFilter, canExcludeFromHistory: true);
         AddFilter(services, SyncFilterSettingViewModel.FileFilter, canExcludeFromHistory: true);
@@ -67,6 +69,7 @@ public class AppCore
         ConfigureServices(services);
         addPlatformServices(services);
         _current = new AppCore(services.BuildServiceProvider());
+        StartUp.Run(_current.Services);
         return _current;
     }
 }

@@ -2,10 +2,14 @@ using Avalonia;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Markup.Xaml;
 using Microsoft.Extensions.DependencyInjection;
+using Avalonia.Styling;
 using SyncClipboard.Core;
+using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.Interfaces;
 using SyncClipboard.Core.ViewModels;
 using SyncClipboard.Core.Utilities;
+using SyncClipboard.Core.Models;
+using SyncClipboard.Core.Models.UserConfigs;
 using SyncClipboard.Desktop.ViewModels;
 using SyncClipboard.Desktop.Views;
 
@@ -30,7 +34,16 @@ public partial class App : Application
         Services.GetRequiredService<NetworkAccountSwitchService>().Start();
         Services.GetRequiredService<HotkeyManager>().Start();
         MainWindow = Services.GetRequiredService<MainWindow>();
-        if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop)
+        var configManager = Services.GetRequiredService<ConfigManager>();
+        configManager.ListenConfig<ProgramConfig>(config => RequestedThemeVariant = config.Theme switch
+        {
+            ThemeType.Light => ThemeVariant.Light,
+            ThemeType.Dark => ThemeVariant.Dark,
+            _ => ThemeVariant.Default,
+        });
+        // With no main window given, the lifetime starts without showing one.
+        if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime desktop
+            && !configManager.GetConfig<ProgramConfig>().HideWindowOnStartUp)
         {
             desktop.MainWindow = MainWindow;
         }
