@@ -21,16 +21,11 @@ public class ConfigManager
     /// <summary>Raised after a section is written, with the section's type.</summary>
     public event Action<Type>? ConfigChanged;
 
-    public ConfigManager()
-    {
-        _root = Load(Path);
-    }
-
-    public ConfigManager(string path)
+    public ConfigManager(string? path = null)
     {
         _path = path;
-        _root = Load(path);
-        if (!File.Exists(path))
+        _root = Load(Path);
+        if (!File.Exists(Path))
             Save();
     }
 
