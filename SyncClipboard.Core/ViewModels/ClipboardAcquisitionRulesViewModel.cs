@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using SyncClipboard.Core.Commons;
+using SyncClipboard.Core.I18n;
 using SyncClipboard.Core.Models;
 using SyncClipboard.Core.Models.UserConfigs;
 
@@ -9,9 +10,9 @@ public partial class ClipboardAcquisitionRulesViewModel(ConfigManager configMana
 {
     public static IEnumerable<LocaleString<TextImageRule>> TextImageRules { get; } =
     [
-        new(Models.TextImageRule.Both, "Both"),
-        new(Models.TextImageRule.OnlyText, "Only text"),
-        new(Models.TextImageRule.OnlyImage, "Only image"),
+        new(Models.TextImageRule.Both, Strings.TextAndImage),
+        new(Models.TextImageRule.OnlyText, Strings.OnlyText),
+        new(Models.TextImageRule.OnlyImage, Strings.OnlyImage),
     ];
 
     public LocaleString<TextImageRule> TextImageRule

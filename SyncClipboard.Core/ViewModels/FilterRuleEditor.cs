@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
+using SyncClipboard.Core.I18n;
 using SyncClipboard.Core.Models;
 using SyncClipboard.Core.Models.UserConfigs;
 using System.Text.RegularExpressions;
@@ -10,8 +11,8 @@ public partial class FilterRuleEditor : ObservableObject
 {
     private static readonly IEnumerable<LocaleString<FilterMatchMode>> AllMatchModes =
     [
-        new(FilterMatchMode.Wildcard, "Wildcard"),
-        new(FilterMatchMode.RegularExpression, "Regular expression"),
+        new(FilterMatchMode.Wildcard, Strings.Wildcard),
+        new(FilterMatchMode.RegularExpression, Strings.RegularExpression),
     ];
 
     public FilterRuleEditor(FilterRule rule, bool canExcludeFromHistory)

@@ -1,6 +1,7 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using SyncClipboard.Core.Commons;
+using SyncClipboard.Core.I18n;
 using SyncClipboard.Core.Models;
 using SyncClipboard.Core.Models.UserConfigs;
 
@@ -12,9 +13,9 @@ public partial class ProxySettingViewModel : ObservableObject
 
     public static IEnumerable<LocaleString<ProxyType>> Types { get; } =
     [
-        new(ProxyType.None, "None"),
-        new(ProxyType.System, "System"),
-        new(ProxyType.Custom, "Custom"),
+        new(ProxyType.None, Strings.NoProxy),
+        new(ProxyType.System, Strings.SystemProxy),
+        new(ProxyType.Custom, Strings.CustomProxy),
     ];
 
     public ProxySettingViewModel(ConfigManager configManager)

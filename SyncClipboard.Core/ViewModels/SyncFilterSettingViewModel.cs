@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.Extensions.DependencyInjection;
 using SyncClipboard.Core.Commons;
+using SyncClipboard.Core.I18n;
 using SyncClipboard.Core.Interfaces;
 using SyncClipboard.Core.Models;
 using SyncClipboard.Core.Models.UserConfigs;
@@ -21,9 +22,9 @@ public partial class SyncFilterSettingViewModel : ObservableObject
 
     public static IEnumerable<LocaleString<SyncFilterMode>> Modes { get; } =
     [
-        new(SyncFilterMode.None, "Off"),
-        new(SyncFilterMode.Exclude, "Skip matching content"),
-        new(SyncFilterMode.Include, "Only take matching content"),
+        new(SyncFilterMode.None, Strings.Off),
+        new(SyncFilterMode.Exclude, Strings.SkipMatchingContent),
+        new(SyncFilterMode.Include, Strings.OnlyMatchingContent),
     ];
 
     /// <summary>Opens SyncFilterSettingPage with the filter of <paramref name="key"/>.</summary>

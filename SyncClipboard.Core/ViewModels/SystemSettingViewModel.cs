@@ -34,8 +34,8 @@ public partial class SystemSettingViewModel(ConfigManager configManager) : Obser
 
     public static IEnumerable<LocaleString<StoragePosition>> UserConfigPositions { get; } =
     [
-        new(StoragePosition.UserFolder, "User folder"),
-        new(StoragePosition.ProgramFolder, "Program folder"),
+        new(StoragePosition.UserFolder, Strings.UserFolder),
+        new(StoragePosition.ProgramFolder, Strings.ProgramFolder),
     ];
     public static IEnumerable<LocaleString<StoragePosition>> PortableAppDataFolderPositions => UserConfigPositions;
 
@@ -142,7 +142,7 @@ public partial class SystemSettingViewModel(ConfigManager configManager) : Obser
 
     public static IEnumerable<LocaleString<string>> Languages { get; } =
     [
-        new("", "System language"),
+        new("", Strings.SystemLanguage),
         new("en-US", "English"),
         .. Directory.GetDirectories(Env.ProgramDirectory)
             .Where(d => File.Exists(Path.Combine(d, "SyncClipboard.Core.resources.dll")))
@@ -165,9 +165,9 @@ public partial class SystemSettingViewModel(ConfigManager configManager) : Obser
 
     public static IEnumerable<LocaleString<ThemeType>> Themes { get; } =
     [
-        new(ThemeType.System, "Follow system"),
-        new(ThemeType.Light, "Light"),
-        new(ThemeType.Dark, "Dark"),
+        new(ThemeType.System, Strings.FollowSystem),
+        new(ThemeType.Light, Strings.Light),
+        new(ThemeType.Dark, Strings.Dark),
     ];
     public LocaleString<ThemeType> Theme
     {
