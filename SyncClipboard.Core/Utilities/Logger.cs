@@ -7,20 +7,11 @@ public class Logger
 {
     private readonly object _lock = new();
 
-    private readonly string? _folder;
-
-    /// <summary>The log folder; with none given, Env.LogFolder, so it follows a move of the app data.</summary>
-    public string Folder => _folder ?? Env.LogFolder;
+    /// <summary>The log folder, Env.LogFolder, so it follows a move of the app data.</summary>
+    public string Folder => Env.LogFolder;
 
     /// <summary>While on, the detailed entries are written too.</summary>
     public bool DiagnoseMode { get; set; }
-
-    public Logger() { }
-
-    public Logger(string folder)
-    {
-        _folder = folder;
-    }
 
     public void Write(string tag, string message)
     {
@@ -35,8 +26,6 @@ public class Logger
             catch (IOException) { }
         }
     }
-
-    public void Write(string message) => Write("INFO", message);
 
     /// <summary>Writes a detailed entry, only in diagnose mode.</summary>
     public void WriteDetail(string tag, string message)
