@@ -31,7 +31,6 @@ public partial class HistoryManager
             Records.First(r => r.Hash == hash).Tags = names;
             Save();
         }
-        HistoryChanged?.Invoke();
     }
 
     /// <summary>Renames a tag on every record that holds it.</summary>
@@ -43,6 +42,5 @@ public partial class HistoryManager
                 record.Tags = [.. record.Tags.Select(t => t == oldName ? newName : t).Distinct()];
             Save();
         }
-        HistoryChanged?.Invoke();
     }
 }

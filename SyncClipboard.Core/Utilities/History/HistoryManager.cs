@@ -20,9 +20,6 @@ public partial class HistoryManager
     public string FileFolder => Path.Combine(Folder, "files");
     private string RecordFile => Path.Combine(Folder, "history.json");
 
-    /// <summary>Raised after the records change.</summary>
-    public event Action? HistoryChanged;
-
     public HistoryManager() { }
 
     public HistoryManager(string folder)
@@ -68,17 +65,6 @@ public partial class HistoryManager
                 Records.Add(record);
             Save();
         }
-        HistoryChanged?.Invoke();
-    }
-
-    public void Remove(string hash)
-    {
-        lock (_lock)
-        {
-            Records.RemoveAll(r => r.Hash == hash);
-            Save();
-        }
-        HistoryChanged?.Invoke();
     }
 
     private void Save()
