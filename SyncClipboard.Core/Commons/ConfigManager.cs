@@ -55,15 +55,7 @@ public class ConfigManager
         }
     }
 
-    public void SetConfig<T>(T config) where T : class, new()
-    {
-        lock (_lock)
-        {
-            _root[typeof(T).Name] = JsonSerializer.SerializeToNode(config, JsonOptions);
-            Save();
-        }
-        ConfigChanged?.Invoke(typeof(T));
-    }
+    public void SetConfig<T>(T config) where T : class, new() => Update<T>(_ => config);
 
     private void Save()
     {
@@ -71,8 +63,16 @@ public class ConfigManager
         File.WriteAllText(Path, _root.ToJsonString(JsonOptions));
     }
 
-    /// <summary>Reads a section, changes it and writes it back.</summary>
-    public void Update<T>(Func<T, T> change) where T : class, new() => SetConfig(change(GetConfig<T>()));
+    /// <summary>Reads a section, changes it and writes it back, with no other write in between.</summary>
+    public void Update<T>(Func<T, T> change) where T : class, new()
+    {
+        lock (_lock)
+        {
+            _root[typeof(T).Name] = JsonSerializer.SerializeToNode(change(GetConfig<T>()), JsonOptions);
+            Save();
+        }
+        ConfigChanged?.Invoke(typeof(T));
+    }
 
     /// <summary>Calls <paramref name="action"/> with the section now and each time it is written.</summary>
     public void ListenConfig<T>(Action<T> action) where T : class, new()
