@@ -8,13 +8,11 @@ namespace SyncClipboard.Core.Utilities;
 /// <summary>The program's one HttpClient setup for outgoing requests; it follows the proxy setting.</summary>
 public class AppHttpClient
 {
-    private HttpClient _client = null!;
-
-    public HttpClient Client => _client;
+    public HttpClient Client { get; private set; } = null!;
 
     public AppHttpClient(ConfigManager configManager)
     {
-        configManager.ListenConfig<ProxyConfig>(config => _client = new HttpClient(CreateHandler(config), true)
+        configManager.ListenConfig<ProxyConfig>(config => Client = new HttpClient(CreateHandler(config))
         {
             Timeout = Timeout.InfiniteTimeSpan,
         });
