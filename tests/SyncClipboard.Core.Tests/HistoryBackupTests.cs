@@ -9,6 +9,7 @@ using SyncClipboard.Core.ViewModels;
 
 namespace SyncClipboard.Core.Tests;
 
+[Collection(nameof(Env))]
 public class HistoryBackupTests
 {
     private sealed class FolderPicker(string folder) : IMainWindowDialog

@@ -8,7 +8,9 @@ using SyncClipboard.Core.ViewModels;
 
 namespace SyncClipboard.Core.Tests;
 
-// The tests of this class use the app data folder of the test process (Env), so they run one at a time.
+// The tests of this class move the app data folder of the test process (Env): the classes that write into it
+// share their collection, so they run one at a time.
+[Collection(nameof(Env))]
 public class SystemSettingsTests
 {
     // The program's container, with the given config manager (the default one follows Env).

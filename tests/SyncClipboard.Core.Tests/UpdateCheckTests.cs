@@ -12,6 +12,7 @@ using SyncClipboard.Core.ViewModels;
 namespace SyncClipboard.Core.Tests;
 
 /// <summary>The About page's update check against a release feed served by a local HttpListener.</summary>
+[Collection(nameof(Env))]
 public sealed class UpdateCheckTests : IDisposable
 {
     private readonly HttpListener _listener = new();
