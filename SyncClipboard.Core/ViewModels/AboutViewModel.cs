@@ -1,5 +1,4 @@
 using System.Reflection;
-using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.I18n;
@@ -11,7 +10,7 @@ using SyncClipboard.Core.ViewModels.Sub;
 namespace SyncClipboard.Core.ViewModels;
 
 public partial class AboutViewModel(ConfigManager config, UpdateChecker updateChecker, ServiceStatusViewModel serviceStatus)
-    : ObservableObject
+    : ConfigViewModel<UpdateConfig>(config)
 {
     public string Version { get; } = (Assembly.GetEntryAssembly() ?? typeof(AboutViewModel).Assembly).GetName().Version!.ToString(3);
 
@@ -31,29 +30,15 @@ public partial class AboutViewModel(ConfigManager config, UpdateChecker updateCh
         new("Tmds.DBus.Protocol", "https://github.com/tmds/Tmds.DBus", "Tmds.DBus.Protocol.txt"),
     ];
 
-    public bool CheckUpdateForBeta
-    {
-        get => config.GetConfig<UpdateConfig>().CheckUpdateForBeta;
-        set => config.Update<UpdateConfig>(c => c with { CheckUpdateForBeta = value });
-    }
-
-    public bool CheckUpdateOnStartUp
-    {
-        get => config.GetConfig<UpdateConfig>().CheckUpdateOnStartUp;
-        set => config.Update<UpdateConfig>(c => c with { CheckUpdateOnStartUp = value });
-    }
-
-    public bool AutoDownloadUpdate
-    {
-        get => config.GetConfig<UpdateConfig>().AutoDownloadUpdate;
-        set => config.Update<UpdateConfig>(c => c with { AutoDownloadUpdate = value });
-    }
+    public bool CheckUpdateForBeta { get => Config.CheckUpdateForBeta; set => Set(c => c with { CheckUpdateForBeta = value }); }
+    public bool CheckUpdateOnStartUp { get => Config.CheckUpdateOnStartUp; set => Set(c => c with { CheckUpdateOnStartUp = value }); }
+    public bool AutoDownloadUpdate { get => Config.AutoDownloadUpdate; set => Set(c => c with { AutoDownloadUpdate = value }); }
 
     [RelayCommand]
-    private void OpenHomePage() => Sys.OpenWithDefaultApp(config.GetConfig<UpdateConfig>().HomePage);
+    private void OpenHomePage() => Sys.OpenWithDefaultApp(Config.HomePage);
 
     [RelayCommand]
-    private void OpenReleasePage() => Sys.OpenWithDefaultApp(config.GetConfig<UpdateConfig>().ReleasePage);
+    private void OpenReleasePage() => Sys.OpenWithDefaultApp(Config.ReleasePage);
 
     /// <summary>Runs the update check when <see cref="CheckUpdateOnStartUp"/> is on; called once at start.</summary>
     public void CheckUpdateAtStartUp()

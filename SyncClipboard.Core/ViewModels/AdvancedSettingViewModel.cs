@@ -1,15 +1,11 @@
-using CommunityToolkit.Mvvm.ComponentModel;
 using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.Models.UserConfigs;
 
 namespace SyncClipboard.Core.ViewModels;
 
 /// <summary>Edits AdvancedConfig, the limits the preview image cache reads.</summary>
-public class AdvancedSettingViewModel(ConfigManager configManager) : ObservableObject
+public class AdvancedSettingViewModel(ConfigManager configManager) : ConfigViewModel<AdvancedConfig>(configManager)
 {
-    private AdvancedConfig Config => configManager.GetConfig<AdvancedConfig>();
-    private void Set(Func<AdvancedConfig, AdvancedConfig> change) => configManager.Update(change);
-
     public double HistoryImageCacheSizeMB { get => Config.HistoryImageCacheSizeMB; set => Set(c => c with { HistoryImageCacheSizeMB = value }); }
     public double HistoryImageCacheIdleTimeoutMinutes { get => Config.HistoryImageCacheIdleTimeoutMinutes; set => Set(c => c with { HistoryImageCacheIdleTimeoutMinutes = value }); }
     public double HistoryImageLoadConcurrency { get => Config.HistoryImageLoadConcurrency; set => Set(c => c with { HistoryImageLoadConcurrency = value }); }

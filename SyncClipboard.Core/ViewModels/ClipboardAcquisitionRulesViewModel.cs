@@ -1,4 +1,3 @@
-using CommunityToolkit.Mvvm.ComponentModel;
 using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.I18n;
 using SyncClipboard.Core.Models;
@@ -6,7 +5,7 @@ using SyncClipboard.Core.Models.UserConfigs;
 
 namespace SyncClipboard.Core.ViewModels;
 
-public partial class ClipboardAcquisitionRulesViewModel(ConfigManager configManager) : ObservableObject
+public class ClipboardAcquisitionRulesViewModel(ConfigManager configManager) : ConfigViewModel<SyncConfig>(configManager)
 {
     public static IEnumerable<LocaleString<TextImageRule>> TextImageRules { get; } =
     [
@@ -17,11 +16,7 @@ public partial class ClipboardAcquisitionRulesViewModel(ConfigManager configMana
 
     public LocaleString<TextImageRule> TextImageRule
     {
-        get => LocaleString<TextImageRule>.Match(TextImageRules, configManager.GetConfig<SyncConfig>().TextImageRule);
-        set
-        {
-            configManager.Update<SyncConfig>(c => c with { TextImageRule = value.Key });
-            OnPropertyChanged();
-        }
+        get => LocaleString<TextImageRule>.Match(TextImageRules, Config.TextImageRule);
+        set => Set(c => c with { TextImageRule = value.Key });
     }
 }

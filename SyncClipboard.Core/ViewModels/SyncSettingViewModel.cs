@@ -6,11 +6,10 @@ using SyncClipboard.Core.I18n;
 using SyncClipboard.Core.Interfaces;
 using SyncClipboard.Core.Models.UserConfigs;
 using SyncClipboard.Core.Utilities;
-using System.Runtime.CompilerServices;
 
 namespace SyncClipboard.Core.ViewModels;
 
-public partial class SyncSettingViewModel : ObservableObject
+public partial class SyncSettingViewModel : ConfigViewModel<SyncConfig>
 {
     private readonly ConfigManager _configManager;
     // The main window is looked up when a command runs: it opens this page while it is being built.
@@ -18,7 +17,7 @@ public partial class SyncSettingViewModel : ObservableObject
     private NetworkWatcher<string?>? _wifiWatcher;
     private bool _loadingAccounts;
 
-    public SyncSettingViewModel(ConfigManager configManager, IServiceProvider services)
+    public SyncSettingViewModel(ConfigManager configManager, IServiceProvider services) : base(configManager)
     {
         _configManager = configManager;
         _services = services;
@@ -71,41 +70,33 @@ public partial class SyncSettingViewModel : ObservableObject
     [ObservableProperty]
     public partial bool AutoSelectAccountEnabled { get; set; }
 
-    private SyncConfig Sync => _configManager.GetConfig<SyncConfig>();
-
-    private void SetSync(Func<SyncConfig, SyncConfig> change, [CallerMemberName] string name = "")
-    {
-        _configManager.Update(change);
-        OnPropertyChanged(name);
-    }
-
-    public bool SyncEnabled { get => Sync.SyncEnabled; set => SetSync(c => c with { SyncEnabled = value }); }
+    public bool SyncEnabled { get => Config.SyncEnabled; set => Set(c => c with { SyncEnabled = value }); }
     /// <summary>The clipboard is queried at the interval only while downloading is on.</summary>
     public bool AutoDownloadClipboardOnConnect => DownloadEnable;
-    public double SyncQueryIntervalSec { get => Sync.QueryIntervalSec; set => SetSync(c => c with { QueryIntervalSec = value }); }
-    public double DownloadRetryTimes { get => Sync.RetryTimes; set => SetSync(c => c with { RetryTimes = value }); }
-    public double SyncTimeoutSec { get => Sync.TimeoutSec; set => SetSync(c => c with { TimeoutSec = value }); }
-    public bool SendNotificationAfterManuallyUpload { get => Sync.NotifyOnManualUpload; set => SetSync(c => c with { NotifyOnManualUpload = value }); }
-    public bool SendNotificationAfterUpdateLocalClipboard { get => Sync.NotifyOnDownloaded; set => SetSync(c => c with { NotifyOnDownloaded = value }); }
-    public bool NotifyFileSyncProgress { get => Sync.NotifyFileSyncProgress; set => SetSync(c => c with { NotifyFileSyncProgress = value }); }
-    public bool IgnoreExcludeForSyncSuggestion { get => Sync.IgnoreExcludeForSyncSuggestion; set => SetSync(c => c with { IgnoreExcludeForSyncSuggestion = value }); }
+    public double SyncQueryIntervalSec { get => Config.QueryIntervalSec; set => Set(c => c with { QueryIntervalSec = value }); }
+    public double DownloadRetryTimes { get => Config.RetryTimes; set => Set(c => c with { RetryTimes = value }); }
+    public double SyncTimeoutSec { get => Config.TimeoutSec; set => Set(c => c with { TimeoutSec = value }); }
+    public bool SendNotificationAfterManuallyUpload { get => Config.NotifyOnManualUpload; set => Set(c => c with { NotifyOnManualUpload = value }); }
+    public bool SendNotificationAfterUpdateLocalClipboard { get => Config.NotifyOnDownloaded; set => Set(c => c with { NotifyOnDownloaded = value }); }
+    public bool NotifyFileSyncProgress { get => Config.NotifyFileSyncProgress; set => Set(c => c with { NotifyFileSyncProgress = value }); }
+    public bool IgnoreExcludeForSyncSuggestion { get => Config.IgnoreExcludeForSyncSuggestion; set => Set(c => c with { IgnoreExcludeForSyncSuggestion = value }); }
 
     public bool DownloadEnable
     {
-        get => Sync.DownloadEnabled;
+        get => Config.DownloadEnabled;
         set
         {
-            SetSync(c => c with { DownloadEnabled = value });
+            Set(c => c with { DownloadEnabled = value });
             OnPropertyChanged(nameof(AutoDownloadClipboardOnConnect));
         }
     }
-    public bool UploadEnable { get => Sync.UploadEnabled; set => SetSync(c => c with { UploadEnabled = value }); }
-    public bool TextEnable { get => Sync.TextEnabled; set => SetSync(c => c with { TextEnabled = value }); }
-    public bool ImageEnable { get => Sync.ImageEnabled; set => SetSync(c => c with { ImageEnabled = value }); }
-    public bool SingleFileEnable { get => Sync.SingleFileEnabled; set => SetSync(c => c with { SingleFileEnabled = value }); }
-    public bool MultiFileEnable { get => Sync.MultiFileEnabled; set => SetSync(c => c with { MultiFileEnabled = value }); }
-    public bool DoNotUploadWhenCut { get => Sync.DoNotUploadWhenCut; set => SetSync(c => c with { DoNotUploadWhenCut = value }); }
-    public double MaxFileSize { get => Sync.MaxFileSizeMB; set => SetSync(c => c with { MaxFileSizeMB = value }); }
+    public bool UploadEnable { get => Config.UploadEnabled; set => Set(c => c with { UploadEnabled = value }); }
+    public bool TextEnable { get => Config.TextEnabled; set => Set(c => c with { TextEnabled = value }); }
+    public bool ImageEnable { get => Config.ImageEnabled; set => Set(c => c with { ImageEnabled = value }); }
+    public bool SingleFileEnable { get => Config.SingleFileEnabled; set => Set(c => c with { SingleFileEnabled = value }); }
+    public bool MultiFileEnable { get => Config.MultiFileEnabled; set => Set(c => c with { MultiFileEnabled = value }); }
+    public bool DoNotUploadWhenCut { get => Config.DoNotUploadWhenCut; set => Set(c => c with { DoNotUploadWhenCut = value }); }
+    public double MaxFileSize { get => Config.MaxFileSizeMB; set => Set(c => c with { MaxFileSizeMB = value }); }
 
     [RelayCommand]
     private void AddAccount() => MainWindow.NavigateToNextLevel(PageDefinition.AccountConfigEdit, new AccountConfig());

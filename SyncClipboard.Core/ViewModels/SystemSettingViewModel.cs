@@ -11,12 +11,9 @@ using SyncClipboard.Core.Utilities;
 
 namespace SyncClipboard.Core.ViewModels;
 
-public partial class SystemSettingViewModel(ConfigManager configManager) : ObservableObject
+public partial class SystemSettingViewModel(ConfigManager configManager) : ConfigViewModel<ProgramConfig>(configManager)
 {
     private readonly string _startLanguage = configManager.GetConfig<ProgramConfig>().Language;
-
-    private ProgramConfig Config => configManager.GetConfig<ProgramConfig>();
-    private void Set(Func<ProgramConfig, ProgramConfig> change) => configManager.Update(change);
 
     public bool ShowStartUpSetting => AutoStart.IsSupported;
     public bool StartUpWithSystem
