@@ -23,11 +23,7 @@ public partial class SyncSettingViewModel : ConfigViewModel<SyncConfig>
         _services = services;
         configManager.ListenConfig<AccountsConfig>(LoadAccounts);
         // The syncing hotkey switches the setting while the page may be shown.
-        configManager.ConfigChanged += type =>
-        {
-            if (type == typeof(SyncConfig))
-                OnPropertyChanged(nameof(SyncEnabled));
-        };
+        configManager.ListenConfig<SyncConfig>(_ => OnPropertyChanged(nameof(SyncEnabled)));
     }
 
     private IMainWindow MainWindow => _services.GetRequiredService<IMainWindow>();
