@@ -11,7 +11,7 @@ using SyncClipboard.Core.Utilities;
 
 namespace SyncClipboard.Core.ViewModels;
 
-public partial class SystemSettingViewModel(ConfigManager configManager) : ConfigViewModel<ProgramConfig>(configManager)
+public partial class SystemSettingViewModel(ConfigManager configManager, IServiceProvider services) : ConfigViewModel<ProgramConfig>(configManager)
 {
     private readonly string _startLanguage = configManager.GetConfig<ProgramConfig>().Language;
 
@@ -112,7 +112,7 @@ public partial class SystemSettingViewModel(ConfigManager configManager) : Confi
             OnPropertyChanged(nameof(IsIndependentAppDataDirectory));
             OnPropertyChanged(nameof(IsUsingCustomIndependentAppDataDirectory));
         }
-        AppCore.TryGetCurrent()?.Logger.Write(nameof(SystemSettingViewModel), $"App data moved from {from} to {to}");
+        services.GetRequiredService<Logger>().Write(nameof(SystemSettingViewModel), $"App data moved from {from} to {to}");
     }
 
     private static void MoveFiles(string from, string to, string? pointer, IProgress<string> progress)
@@ -177,14 +177,13 @@ public partial class SystemSettingViewModel(ConfigManager configManager) : Confi
     }
 
     [RelayCommand]
-    private void OpenAdvancedSettings()
-        => AppCore.Current.Services.GetRequiredService<IMainWindow>().NavigateToNextLevel(PageDefinition.AdvancedSetting, null);
+    private void OpenAdvancedSettings() => services.GetRequiredService<IMainWindow>().NavigateToNextLevel(PageDefinition.AdvancedSetting, null);
 
     [RelayCommand]
-    private Task ExportHistory() => AppCore.Current.Services.GetRequiredService<IHistoryExportDialog>().ShowAsync();
+    private Task ExportHistory() => services.GetRequiredService<IHistoryExportDialog>().ShowAsync();
 
     [RelayCommand]
-    private Task ImportHistory() => AppCore.Current.Services.GetRequiredService<IHistoryImportDialog>().ShowAsync();
+    private Task ImportHistory() => services.GetRequiredService<IHistoryImportDialog>().ShowAsync();
 
     public double TempFileRemainDays { get => Config.TempFileRemainDays; set => Set(c => c with { TempFileRemainDays = value }); }
     public double LogRemainDays { get => Config.LogRemainDays; set => Set(c => c with { LogRemainDays = value }); }
