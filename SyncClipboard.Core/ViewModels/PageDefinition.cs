@@ -20,7 +20,6 @@ public record PageDefinition(string Name, string Title, string? Icon)
     public static readonly PageDefinition SyncFilterSetting = new("SyncFilterSetting", Strings.PageSyncFilterSetting, null);
     public static readonly PageDefinition AdvancedSetting = new("AdvancedSetting", Strings.Advanced, null);
     public static readonly PageDefinition License = new("License", Strings.PageLicense, null);
-    public static readonly PageDefinition DiagnoseDetail = new("DiagnoseDetail", "DiagnoseDetail", null);
 
     /// <summary>The pages the main window's menu lists.</summary>
     public static readonly IReadOnlyList<PageDefinition> TopLevelPages =

@@ -28,7 +28,7 @@ public class DiagnoseTests
         var window = App.Current.MainWindow;
         window.Show();
         window.NavigateTo(PageDefinition.Diagnose);
-        window.NavigateToNextLevel(PageDefinition.DiagnoseDetail, format);
+        window.NavigateToNextLevel(new PageDefinition("DiagnoseDetail", "DiagnoseDetail", null), format);
         var frame = window.GetVisualDescendants().OfType<FAFrame>().Single();
         var viewModel = (DiagnoseDetailViewModel)((Control)frame.Content!).DataContext!;
         await Until(() => shown(viewModel));
