@@ -32,7 +32,7 @@ public abstract partial class HistoryBackupViewModel : ObservableObject
     /// <summary>Asks the running job to stop.</summary>
     public void Cancel() => Cancellation?.Cancel();
 
-    protected static string Describe(HistoryRecord record)
+    private static string Describe(HistoryRecord record)
     {
         var text = (record.Title ?? record.Text).ReplaceLineEndings(" ");
         return $"{record.Hash}  {record.Type}  {(text.Length > 60 ? text[..60] + "…" : text)}";

@@ -12,19 +12,9 @@ using SyncClipboard.Core.Utilities.History;
 namespace SyncClipboard.Core.ViewModels;
 
 /// <summary>Writes all history records and their files into one zip archive, then a report beside it.</summary>
-public partial class HistoryExportViewModel : HistoryBackupViewModel
+public partial class HistoryExportViewModel(HistoryManager manager, IMainWindowDialog dialog) : HistoryBackupViewModel
 {
-    private readonly HistoryManager _manager;
-    private readonly IMainWindowDialog _dialog;
-
-    public HistoryExportViewModel(HistoryManager manager, IMainWindowDialog dialog)
-    {
-        _manager = manager;
-        _dialog = dialog;
-        Description = string.Format(Strings.HistoryExportDescription, manager.GetRecords().Count);
-    }
-
-    public string Description { get; }
+    public string Description { get; } = string.Format(Strings.HistoryExportDescription, manager.GetRecords().Count);
 
     [ObservableProperty]
     private string _exportDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.DoNotVerify);
@@ -46,7 +36,7 @@ public partial class HistoryExportViewModel : HistoryBackupViewModel
     [RelayCommand]
     private async Task ChangeDirectory()
     {
-        if (await _dialog.PickFolderAsync(Strings.HistoryExportChangeDirectory) is { } folder)
+        if (await dialog.PickFolderAsync(Strings.HistoryExportChangeDirectory) is { } folder)
             ExportDirectory = folder;
     }
 
@@ -56,7 +46,7 @@ public partial class HistoryExportViewModel : HistoryBackupViewModel
     [RelayCommand]
     private async Task StartExport()
     {
-        var records = _manager.GetRecords();
+        var records = manager.GetRecords();
         var name = Path.Combine(ExportDirectory, $"{Env.SoftName}-history-{DateTime.Now:yyyyMMdd-HHmmss}");
         var archivePath = name + ".zip";
         using var cancellation = Cancellation = new CancellationTokenSource();
