@@ -19,7 +19,7 @@ public partial class CurrentNetworkStatusViewModel : ObservableObject
     public bool RawNetworkConnectionsAvailable => NetworkConnections.Any();
 
     [RelayCommand]
-    private void CheckNow() => Show(ReadConnections());
+    private async Task CheckNow() => Show(await Task.Run(ReadConnections));
 
     public void Activate() => _watcher ??= new(ReadConnections, Show, Timeout.InfiniteTimeSpan);
 
