@@ -15,4 +15,13 @@ public abstract class ConfigViewModel<T>(ConfigManager configManager) : Observab
         configManager.Update(change);
         OnPropertyChanged(name);
     }
+
+    /// <summary>A cleared number box gives NaN: the setting keeps its value and the box shows it again.</summary>
+    protected void Set(double value, Func<T, T> change, [CallerMemberName] string name = "")
+    {
+        if (double.IsNaN(value))
+            OnPropertyChanged(name);
+        else
+            Set(change, name);
+    }
 }

@@ -69,9 +69,9 @@ public partial class SyncSettingViewModel : ConfigViewModel<SyncConfig>
     public bool SyncEnabled { get => Config.SyncEnabled; set => Set(c => c with { SyncEnabled = value }); }
     /// <summary>The clipboard is queried at the interval only while downloading is on.</summary>
     public bool AutoDownloadClipboardOnConnect => DownloadEnable;
-    public double SyncQueryIntervalSec { get => Config.QueryIntervalSec; set => Set(c => c with { QueryIntervalSec = value }); }
-    public double DownloadRetryTimes { get => Config.RetryTimes; set => Set(c => c with { RetryTimes = value }); }
-    public double SyncTimeoutSec { get => Config.TimeoutSec; set => Set(c => c with { TimeoutSec = value }); }
+    public double SyncQueryIntervalSec { get => Config.QueryIntervalSec; set => Set(value, c => c with { QueryIntervalSec = value }); }
+    public double DownloadRetryTimes { get => Config.RetryTimes; set => Set(value, c => c with { RetryTimes = value }); }
+    public double SyncTimeoutSec { get => Config.TimeoutSec; set => Set(value, c => c with { TimeoutSec = value }); }
     public bool SendNotificationAfterManuallyUpload { get => Config.NotifyOnManualUpload; set => Set(c => c with { NotifyOnManualUpload = value }); }
     public bool SendNotificationAfterUpdateLocalClipboard { get => Config.NotifyOnDownloaded; set => Set(c => c with { NotifyOnDownloaded = value }); }
     public bool NotifyFileSyncProgress { get => Config.NotifyFileSyncProgress; set => Set(c => c with { NotifyFileSyncProgress = value }); }
@@ -92,7 +92,7 @@ public partial class SyncSettingViewModel : ConfigViewModel<SyncConfig>
     public bool SingleFileEnable { get => Config.SingleFileEnabled; set => Set(c => c with { SingleFileEnabled = value }); }
     public bool MultiFileEnable { get => Config.MultiFileEnabled; set => Set(c => c with { MultiFileEnabled = value }); }
     public bool DoNotUploadWhenCut { get => Config.DoNotUploadWhenCut; set => Set(c => c with { DoNotUploadWhenCut = value }); }
-    public double MaxFileSize { get => Config.MaxFileSizeMB; set => Set(c => c with { MaxFileSizeMB = value }); }
+    public double MaxFileSize { get => Config.MaxFileSizeMB; set => Set(value, c => c with { MaxFileSizeMB = value }); }
 
     [RelayCommand]
     private void AddAccount() => MainWindow.NavigateToNextLevel(PageDefinition.AccountConfigEdit, new AccountConfig());

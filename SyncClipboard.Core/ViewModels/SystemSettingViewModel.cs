@@ -185,7 +185,7 @@ public partial class SystemSettingViewModel(ConfigManager configManager, IServic
     [RelayCommand]
     private Task ImportHistory() => services.GetRequiredService<IHistoryImportDialog>().ShowAsync();
 
-    public double TempFileRemainDays { get => Config.TempFileRemainDays; set => Set(c => c with { TempFileRemainDays = value }); }
-    public double LogRemainDays { get => Config.LogRemainDays; set => Set(c => c with { LogRemainDays = value }); }
+    public double TempFileRemainDays { get => Config.TempFileRemainDays; set => Set(value, c => c with { TempFileRemainDays = value }); }
+    public double LogRemainDays { get => Config.LogRemainDays; set => Set(value, c => c with { LogRemainDays = value }); }
     public bool DiagnoseMode { get => Config.DiagnoseMode; set => Set(c => c with { DiagnoseMode = value }); }
 }
