@@ -57,8 +57,8 @@ public partial class App : Application
         services.AddSingleton<IMainWindow>(sp => sp.GetRequiredService<MainWindow>());
         services.AddSingleton<DiagnoseViewModel>();
         services.AddSingleton<IMainWindowDialog, MainWindowDialog>();
-        services.AddSingleton<IHistoryImportDialog, HistoryImportDialogPresenter>();
-        services.AddSingleton<IHistoryExportDialog, HistoryExportDialogPresenter>();
+        services.AddSingleton<IHistoryImportDialog, HistoryDialogPresenter>();
+        services.AddSingleton<IHistoryExportDialog, HistoryDialogPresenter>();
         services.AddSingleton<IHotkeyRegistry, X11HotkeyRegistry>();
         services.AddTransient<IHotkeyExceptionDialog, HotkeyExceptionDialog>();
     }
