@@ -54,12 +54,14 @@ public sealed class X11HotkeyRegistry : IHotkeyRegistry
                 XGrabKey(_display, grab.KeyCode, grab.Modifiers | state, _root, false, GrabModeAsync, GrabModeAsync);
             XSync(_display, false);
             XSetErrorHandler(_previousErrorHandler);
-            if (!_grabFailed)
-                _handlers[grab] = handler;
+            if (_grabFailed)
+            {
+                Unregister(hotkey);
+                return false;
+            }
+            _handlers[grab] = handler;
+            return true;
         }
-        if (_grabFailed)
-            Unregister(hotkey);
-        return !_grabFailed;
     }
 
     public void Unregister(Hotkey hotkey)
@@ -77,22 +79,19 @@ public sealed class X11HotkeyRegistry : IHotkeyRegistry
     public string? ActiveWindowClass()
     {
         lock (_handlers)
-            return ReadActiveWindowClass();
-    }
-
-    private string? ReadActiveWindowClass()
-    {
-        var property = XInternAtom(_display, "_NET_ACTIVE_WINDOW", false);
-        if (XGetWindowProperty(_display, _root, property, 0, 1, false, IntPtr.Zero, out _, out _, out var count, out _, out var data) != 0)
-            return null;
-        var window = count > 0 ? Marshal.ReadIntPtr(data) : IntPtr.Zero;
-        XFree(data);
-        if (window == IntPtr.Zero || XGetClassHint(_display, window, out var hint) == 0)
-            return null;
-        var windowClass = Marshal.PtrToStringAnsi(hint.ResClass);
-        XFree(hint.ResName);
-        XFree(hint.ResClass);
-        return windowClass;
+        {
+            var property = XInternAtom(_display, "_NET_ACTIVE_WINDOW", false);
+            if (XGetWindowProperty(_display, _root, property, 0, 1, false, IntPtr.Zero, out _, out _, out var count, out _, out var data) != 0)
+                return null;
+            var window = count > 0 ? Marshal.ReadIntPtr(data) : IntPtr.Zero;
+            XFree(data);
+            if (window == IntPtr.Zero || XGetClassHint(_display, window, out var hint) == 0)
+                return null;
+            var windowClass = Marshal.PtrToStringAnsi(hint.ResClass);
+            XFree(hint.ResName);
+            XFree(hint.ResClass);
+            return windowClass;
+        }
     }
 
     private int OnError(IntPtr display, IntPtr errorEvent)
