@@ -2,7 +2,6 @@ using Avalonia.Controls;
 using Avalonia.Interactivity;
 using FluentAvalonia.UI.Controls;
 using Microsoft.Extensions.DependencyInjection;
-using SyncClipboard.Core.Interfaces;
 using SyncClipboard.Core.Utilities;
 using SyncClipboard.Core.ViewModels;
 
@@ -25,7 +24,6 @@ public partial class AboutPage : UserControl
     private void DependencyItem_Click(object? sender, RoutedEventArgs e)
     {
         // Tag holds the dependency's LicensePath, set in the item template, and is handed to the licence page.
-        var mainWindow = App.Current.Services.GetRequiredService<IMainWindow>();
-        mainWindow.NavigateToNextLevel(PageDefinition.License, ((FASettingsExpanderItem)sender!).Tag);
+        App.Current.MainWindow.NavigateToNextLevel(PageDefinition.License, ((FASettingsExpanderItem)sender!).Tag);
     }
 }
