@@ -1,12 +1,9 @@
 using Avalonia;
-using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
 using Avalonia.Input;
 using Avalonia.Input.Platform;
 using Avalonia.Media.Imaging;
 using Avalonia.Platform;
-using Avalonia.VisualTree;
-using FluentAvalonia.UI.Controls;
 using Microsoft.Extensions.DependencyInjection;
 using SyncClipboard.Core.ViewModels;
 using SyncClipboard.Desktop.ViewModels;
@@ -17,21 +14,14 @@ public class DiagnoseTests
 {
     private static IClipboard Clipboard => App.Current.MainWindow.Clipboard!;
 
-    private static async Task Until(Func<bool> condition)
-    {
-        for (var i = 0; i < 500 && !condition(); i++)
-            await Task.Delay(10);
-    }
-
     private static async Task<DiagnoseDetailViewModel> OpenDetail(string format, Func<DiagnoseDetailViewModel, bool> shown)
     {
         var window = App.Current.MainWindow;
         window.Show();
         window.NavigateTo(PageDefinition.Diagnose);
         window.NavigateToNextLevel(PageDefinition.DiagnoseDetail, format);
-        var frame = window.GetVisualDescendants().OfType<FAFrame>().Single();
-        var viewModel = (DiagnoseDetailViewModel)((Control)frame.Content!).DataContext!;
-        await Until(() => shown(viewModel));
+        var viewModel = (DiagnoseDetailViewModel)TestUi.Page.DataContext!;
+        await TestUi.Until(() => shown(viewModel));
         return viewModel;
     }
 
@@ -42,12 +32,12 @@ public class DiagnoseTests
         App.Current.MainWindow.Show();
         App.Current.MainWindow.NavigateTo(PageDefinition.Diagnose);
         var viewModel = App.Current.Services.GetRequiredService<DiagnoseViewModel>();
-        await Until(() => viewModel.Types.Any());
+        await TestUi.Until(() => viewModel.Types.Any());
         Assert.Equal(["Universal: Text"], viewModel.Types);
 
         viewModel.AutoRefresh = true;
         await Clipboard.SetValueAsync(DataFormat.CreateBytesPlatformFormat("application/x-test"), [1, 2]);
-        await Until(() => viewModel.Types.First() != "Universal: Text");
+        await TestUi.Until(() => viewModel.Types.First() != "Universal: Text");
         viewModel.AutoRefresh = false;
         Assert.Equal(["Platform: application/x-test"], viewModel.Types);
     }

@@ -1,8 +1,5 @@
-using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
-using Avalonia.VisualTree;
 using SyncClipboard.Core.ViewModels;
-using SyncClipboard.Desktop.Views;
 
 namespace SyncClipboard.Desktop.Tests;
 
@@ -16,8 +13,7 @@ public class MainWindowTests
         foreach (var page in PageDefinition.TopLevelPages)
         {
             window.NavigateTo(page);
-            var frame = window.GetVisualDescendants().OfType<FluentAvalonia.UI.Controls.FAFrame>().Single();
-            Assert.Equal($"{page.Name}Page", frame.Content!.GetType().Name);
+            Assert.Equal($"{page.Name}Page", TestUi.Page.GetType().Name);
         }
     }
 }

@@ -5,7 +5,6 @@ using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
-using FluentAvalonia.UI.Controls;
 using Microsoft.Extensions.DependencyInjection;
 using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.I18n;
@@ -20,7 +19,6 @@ public class SyncAccountTests
 {
     private static IServiceProvider Services => App.Current.Services;
     private static ConfigManager Config => Services.GetRequiredService<ConfigManager>();
-    private static object? PageShown => App.Current.MainWindow.GetVisualDescendants().OfType<FAFrame>().Single().Content;
 
     private static SyncSettingViewModel OpenSyncPage(AccountsConfig accounts)
     {
@@ -35,17 +33,10 @@ public class SyncAccountTests
     {
         open.Execute(null);
         Dispatcher.UIThread.RunJobs();
-        var page = Assert.IsType<AccountConfigEditPage>(PageShown);
+        var page = Assert.IsType<AccountConfigEditPage>(TestUi.Page);
         foreach (var (input, value) in page.ViewModel.Properties.Zip(values))
             input.Value = value;
         return page.ViewModel;
-    }
-
-    private static async Task Until(Func<bool> condition)
-    {
-        for (var i = 0; i < 100 && !condition(); i++)
-            await Task.Delay(100);
-        Assert.True(condition());
     }
 
     [AvaloniaFact]
@@ -55,7 +46,7 @@ public class SyncAccountTests
         Enter(viewModel.AddAccountCommand, "https://one.example/dav", "alice", "pw").ConfirmCommand.Execute(null);
         Enter(viewModel.AddAccountCommand, "http://two.example:8080/", "bob", "pw", "Home").ConfirmCommand.Execute(null);
 
-        Assert.IsType<SyncSettingPage>(PageShown);
+        Assert.IsType<SyncSettingPage>(TestUi.Page);
         string[] aliases = ["alice@one.example", "bob@two.example"];
         Assert.Equal(aliases, viewModel.SyncAccounts.Select(account => account.Alias));
         Assert.Equal("bob@two.example", viewModel.CurrentAccount?.Alias);
@@ -77,7 +68,7 @@ public class SyncAccountTests
         edit.Properties.First().Value = "one.example/dav";
         edit.ConfirmCommand.Execute(null);
         Assert.Equal(Strings.InvalidUrl, edit.Properties.First().ErrorMessage);
-        Assert.IsType<AccountConfigEditPage>(PageShown);
+        Assert.IsType<AccountConfigEditPage>(TestUi.Page);
         Assert.Equal("https://one.example/dav", Config.GetConfig<AccountsConfig>().Accounts.Single()[AccountConfig.ServerAddress]);
 
         Enter(viewModel.EditAccountConfigCommand, "https://three.example/dav", "carol").ConfirmCommand.Execute(null);
@@ -110,7 +101,7 @@ public class SyncAccountTests
 
         edit.Properties.First().Value = address + "silent/";
         var testing = edit.TestConnectionCommand.ExecuteAsync(null);
-        await Until(() => edit.CanCancelTest);
+        await TestUi.Until(() => edit.CanCancelTest);
         edit.CancelTestCommand.Execute(null);
         await testing.WaitAsync(TimeSpan.FromSeconds(10));
         Assert.False(edit.IsTesting || edit.IsTestSuccess || edit.IsTestFailed);
@@ -157,12 +148,12 @@ public class SyncAccountTests
         var status = Services.GetRequiredService<ServiceStatusViewModel>().GetStatus(Strings.AutoSwitchAccount);
 
         viewModel.AutoSelectAccountEnabled = true;
-        await Until(() => viewModel.CurrentAccount?.AccountId == home.AccountId);
+        await TestUi.Until(() => viewModel.CurrentAccount?.AccountId == home.AccountId);
         Assert.True(status.IsRunning);
-        await Until(() => viewModel.NetworkSwitchSSIDString.Contains("home.example"));
+        await TestUi.Until(() => viewModel.NetworkSwitchSSIDString.Contains("home.example"));
 
         File.WriteAllText(wifiFile, "Cafe\n");
-        await Until(() => viewModel.CurrentAccount?.AccountId == cafe.AccountId);
+        await TestUi.Until(() => viewModel.CurrentAccount?.AccountId == cafe.AccountId);
         viewModel.AutoSelectAccountEnabled = false;
         Assert.False(status.IsRunning);
     }
@@ -171,10 +162,10 @@ public class SyncAccountTests
     public async Task NetworkStatusPageListsTheConnectionsWithTheirAddresses()
     {
         OpenSyncPage(new AccountsConfig()).NetworkSwitchInfoCommand.Execute(null);
-        var page = Assert.IsType<CurrentNetworkStatusPage>(PageShown);
+        var page = Assert.IsType<CurrentNetworkStatusPage>(TestUi.Page);
         var viewModel = Assert.IsType<CurrentNetworkStatusViewModel>(page.DataContext);
 
-        await Until(() => viewModel.RawNetworkConnectionsAvailable);
+        await TestUi.Until(() => viewModel.RawNetworkConnectionsAvailable);
         var loopback = viewModel.NetworkConnections.Single(connection => connection.Name == "lo");
         Assert.Contains(loopback.Ipv4Addresses, address => address.Text == $"{IPAddress.Loopback}/8");
         Assert.NotEmpty(viewModel.CheckTime);

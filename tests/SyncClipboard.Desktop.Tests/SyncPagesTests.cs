@@ -1,7 +1,6 @@
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
 using Avalonia.VisualTree;
-using FluentAvalonia.UI.Controls;
 using Microsoft.Extensions.DependencyInjection;
 using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.Models.UserConfigs;
@@ -19,16 +18,15 @@ public class SyncPagesTests
         window.Show();
         var services = App.Current.Services;
         var sync = services.GetRequiredService<SyncSettingViewModel>();
-        Control Page() => (Control)window.GetVisualDescendants().OfType<FAFrame>().Single().Content!;
 
         window.NavigateTo(PageDefinition.SyncSetting);
         sync.ClipboardAcquisitionRuleCommand.Execute(null);
-        Assert.IsType<ClipboardAcquisitionRulesPage>(Page());
+        Assert.IsType<ClipboardAcquisitionRulesPage>(TestUi.Page);
 
         window.NavigateTo(PageDefinition.SyncSetting);
         sync.ContentControlCommand.Execute(null);
         window.UpdateLayout();
-        var numbers = Page().GetVisualDescendants().OfType<NumericUpDown>().Single();
+        var numbers = TestUi.Page.GetVisualDescendants().OfType<NumericUpDown>().Single();
         numbers.Value = 123;
         Assert.Equal(123, services.GetRequiredService<ConfigManager>().GetConfig<SyncConfig>().MaxFileSizeMB);
 
@@ -43,7 +41,7 @@ public class SyncPagesTests
         {
             open();
             Avalonia.Threading.Dispatcher.UIThread.RunJobs();
-            Assert.Same(services.GetRequiredKeyedService<SyncFilterSettingViewModel>(key), Assert.IsType<SyncFilterSettingPage>(Page()).DataContext);
+            Assert.Same(services.GetRequiredKeyedService<SyncFilterSettingViewModel>(key), Assert.IsType<SyncFilterSettingPage>(TestUi.Page).DataContext);
         }
     }
 }

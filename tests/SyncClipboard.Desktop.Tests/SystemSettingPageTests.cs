@@ -21,16 +21,15 @@ public class SystemSettingPageTests
         window.Show();
         window.NavigateTo(PageDefinition.SystemSetting);
         Dispatcher.UIThread.RunJobs();
-        var frame = window.GetVisualDescendants().OfType<FAFrame>().Single();
-        var theme = frame.GetVisualDescendants().OfType<ComboBox>().Single(c => c.ItemsSource == SystemSettingViewModel.Themes);
+        var theme = TestUi.Page.GetVisualDescendants().OfType<ComboBox>().Single(c => c.ItemsSource == SystemSettingViewModel.Themes);
         theme.SelectedItem = SystemSettingViewModel.Themes.Single(t => t.Key == ThemeType.Dark);
         Assert.Equal(ThemeVariant.Dark, App.Current.RequestedThemeVariant);
         theme.SelectedItem = SystemSettingViewModel.Themes.Single(t => t.Key == ThemeType.System);
         Assert.Equal(ThemeVariant.Default, App.Current.RequestedThemeVariant);
 
-        ((SystemSettingViewModel)((Control)frame.Content!).DataContext!).OpenAdvancedSettingsCommand.Execute(null);
+        ((SystemSettingViewModel)TestUi.Page.DataContext!).OpenAdvancedSettingsCommand.Execute(null);
         Dispatcher.UIThread.RunJobs();
-        var advanced = Assert.IsType<SyncClipboard.Desktop.Views.AdvancedSettingPage>(frame.Content);
+        var advanced = Assert.IsType<SyncClipboard.Desktop.Views.AdvancedSettingPage>(TestUi.Page);
         advanced.GetVisualDescendants().OfType<FANumberBox>().Last().Value = 3;
         Assert.Equal(3, App.Current.Services.GetRequiredService<ConfigManager>().GetConfig<AdvancedConfig>().HistoryImageLoadConcurrency);
     }
