@@ -38,6 +38,8 @@ public partial class MainWindow : Window, IMainWindow
         _pages.Add(page);
         _NavigationView.SelectedItem = _NavigationView.MenuItems.OfType<FANavigationViewItem>().FirstOrDefault(i => Equals(i.Tag, page));
         _Frame.Navigate(PageType(page));
+        // A top-level page starts a new history, so the way back never grows past the pages shown.
+        _Frame.BackStack.Clear();
         UpdateTitle();
     }
 

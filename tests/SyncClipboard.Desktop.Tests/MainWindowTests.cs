@@ -1,4 +1,6 @@
 using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
+using FluentAvalonia.UI.Controls;
 using SyncClipboard.Core.ViewModels;
 
 namespace SyncClipboard.Desktop.Tests;
@@ -15,5 +17,7 @@ public class MainWindowTests
             window.NavigateTo(page);
             Assert.Equal($"{page.Name}Page", TestUi.Page.GetType().Name);
         }
+        // Going from page to page in the menu keeps no way back.
+        Assert.Equal(0, window.GetVisualDescendants().OfType<FAFrame>().Single().BackStackDepth);
     }
 }
