@@ -1,8 +1,7 @@
-using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
 using Avalonia.VisualTree;
+using FluentAvalonia.UI.Controls;
 using SyncClipboard.Core.ViewModels;
-using SyncClipboard.Desktop.Views;
 
 namespace SyncClipboard.Desktop.Tests;
 
@@ -16,8 +15,9 @@ public class MainWindowTests
         foreach (var page in PageDefinition.TopLevelPages)
         {
             window.NavigateTo(page);
-            var frame = window.GetVisualDescendants().OfType<FluentAvalonia.UI.Controls.FAFrame>().Single();
-            Assert.Equal($"{page.Name}Page", frame.Content!.GetType().Name);
+            Assert.Equal($"{page.Name}Page", TestUi.Page.GetType().Name);
         }
+        // Going from page to page in the menu keeps no way back.
+        Assert.Equal(0, window.GetVisualDescendants().OfType<FAFrame>().Single().BackStackDepth);
     }
 }
