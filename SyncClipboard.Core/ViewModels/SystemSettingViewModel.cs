@@ -1,4 +1,3 @@
-using System.Globalization;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Extensions.DependencyInjection;
@@ -141,10 +140,6 @@ public partial class SystemSettingViewModel(ConfigManager configManager, IServic
     [
         new("", Strings.SystemLanguage),
         new("en-US", "English"),
-        .. Directory.GetDirectories(Env.ProgramDirectory)
-            .Where(d => File.Exists(Path.Combine(d, "SyncClipboard.Core.resources.dll")))
-            .Select(d => CultureInfo.GetCultureInfo(Path.GetFileName(d)))
-            .Select(c => new LocaleString<string>(c.Name, c.NativeName)),
     ];
     public string DisplayMemberPath => nameof(LocaleString<string>.ShownString);
     public LocaleString<string> Language

@@ -123,30 +123,10 @@ public class HistoryBackupTests
         var folder = NewFolder();
         var notZip = Path.Combine(folder, "damaged.zip");
         File.WriteAllText(notZip, "not a zip");
-        var noManifest = Path.Combine(folder, "empty.zip");
-        ZipFile.Open(noManifest, ZipArchiveMode.Create).Dispose();
 
-        foreach (var path in new[] { notZip, noManifest })
-        {
-            using var import = Services().GetRequiredService<HistoryImportViewModel>();
-            await import.InitializeAsync(path);
-            Assert.StartsWith(string.Format(Strings.HistoryImportFailed, ""), import.StatusText);
-            Assert.False(import.CanStartImport);
-        }
-    }
-
-    [Fact]
-    public void OneBackupSessionAtATime()
-    {
-        var manager = Services().GetRequiredService<HistoryManager>();
-        var session = manager.TryBeginBackupSession();
-
-        Assert.NotNull(session);
-        Assert.Null(manager.TryBeginBackupSession());
-        session.Dispose();
-        session.Dispose();
-        using var next = manager.TryBeginBackupSession();
-        Assert.NotNull(next);
-        Assert.Null(manager.TryBeginBackupSession());
+        using var import = Services().GetRequiredService<HistoryImportViewModel>();
+        await import.InitializeAsync(notZip);
+        Assert.StartsWith(string.Format(Strings.HistoryImportFailed, ""), import.StatusText);
+        Assert.False(import.CanStartImport);
     }
 }

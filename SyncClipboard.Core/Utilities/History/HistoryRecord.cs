@@ -13,6 +13,4 @@ public class HistoryRecord
     public List<string> Tags { get; set; } = [];
     /// <summary>Full paths of the record's files, kept in the history folder.</summary>
     public List<string> FilePaths { get; set; } = [];
-    public DateTime Timestamp { get; set; }
-    public DateTime LastModified { get; set; }
 }
