@@ -54,6 +54,8 @@ public partial class HotkeyEditDialog : FAContentDialog
         TopLevel? window = null;
         Opened += (_, _) =>
         {
+            // The dialog turns hit testing off when it closes and not on again when it is shown again.
+            IsHitTestVisible = true;
             _pressed.Clear();
             hotkeys.Suspend();
             window = TopLevel.GetTopLevel(this);

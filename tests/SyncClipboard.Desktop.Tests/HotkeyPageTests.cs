@@ -1,14 +1,15 @@
+using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.Input;
-using Avalonia.Interactivity;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
 using FluentAvalonia.UI.Controls;
 using Microsoft.Extensions.DependencyInjection;
 using SyncClipboard.Core.I18n;
 using SyncClipboard.Core.Models.Keyboard;
+using SyncClipboard.Core.Utilities;
 using SyncClipboard.Core.ViewModels;
 using SyncClipboard.Desktop.Views;
 using Key = SyncClipboard.Core.Models.Keyboard.Key;
@@ -26,27 +27,36 @@ public class HotkeyPageTests
         return [.. window.GetVisualDescendants().OfType<T>()];
     }
 
+    /// <summary>Clicks the control with the mouse, so the click goes where hit testing sends it.</summary>
+    private static void Click(Control control)
+    {
+        var window = App.Current.MainWindow;
+        var point = control.TranslatePoint(new Point(control.Bounds.Width / 2, control.Bounds.Height / 2), window)!.Value;
+        window.MouseDown(point, MouseButton.Left);
+        window.MouseUp(point, MouseButton.Left);
+        Dispatcher.UIThread.RunJobs();
+    }
+
     [AvaloniaFact]
-    public void PageListsTheGroupsAndTheEditDialogCapturesThePressedKeys()
+    public void PageListsTheGroupsAndTheEditDialogSavesThePressedKeysAtEachEdit()
     {
         var expanders = Open<FASettingsExpander>(PageDefinition.Hotkey);
         Assert.Contains(expanders, expander => Strings.General.Equals(expander.Header));
         Assert.Contains(expanders, expander => Strings.ClipboardSyncing.Equals(expander.Header));
-        var viewModel = App.Current.Services.GetRequiredService<HotkeyViewModel>();
+        var hotkeys = App.Current.Services.GetRequiredService<HotkeyManager>();
         var window = App.Current.MainWindow;
-        var edit = window.GetVisualDescendants().OfType<Button>().Single(button => "SwitchSyncing".Equals(button.DataContext));
 
-        edit.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
-        Dispatcher.UIThread.RunJobs();
-        window.KeyPress(Avalonia.Input.Key.RightCtrl, RawInputModifiers.Control, PhysicalKey.ControlRight, null);
-        window.KeyPress(Avalonia.Input.Key.LeftShift, RawInputModifiers.Control | RawInputModifiers.Shift, PhysicalKey.ShiftLeft, null);
-        window.KeyPress(Avalonia.Input.Key.Y, RawInputModifiers.Control | RawInputModifiers.Shift, PhysicalKey.Y, "Y");
+        foreach (var (key, physical, text) in new[] { (Avalonia.Input.Key.Y, PhysicalKey.Y, "Y"), (Avalonia.Input.Key.U, PhysicalKey.U, "U") })
+        {
+            Click(window.GetVisualDescendants().OfType<Button>().Single(button => "SwitchSyncing".Equals(button.DataContext)));
+            window.KeyPress(Avalonia.Input.Key.RightCtrl, RawInputModifiers.Control, PhysicalKey.ControlRight, null);
+            window.KeyPress(Avalonia.Input.Key.LeftShift, RawInputModifiers.Control | RawInputModifiers.Shift, PhysicalKey.ShiftLeft, null);
+            window.KeyPress(key, RawInputModifiers.Control | RawInputModifiers.Shift, physical, text);
+            Click(window.GetVisualDescendants().OfType<Button>().Single(button => Strings.Confirm.Equals(button.Content)));
 
-        Assert.Equal("SwitchSyncing", viewModel.EditingCmdId);
-        Assert.Equal(new Hotkey(Key.LeftCtrl, Key.LeftShift, Key.Y), viewModel.EditingHotkey);
-        Assert.True(viewModel.StartCapturing);
-        window.GetVisualDescendants().OfType<HotkeyEditDialog>().Single().Hide();
-        Dispatcher.UIThread.RunJobs();
+            Assert.Equal(new Hotkey(Key.LeftCtrl, Key.LeftShift, Enum.Parse<Key>(text)), hotkeys.GetHotkey("SwitchSyncing"));
+            Assert.Empty(window.GetVisualDescendants().OfType<HotkeyEditDialog>());
+        }
     }
 
     [AvaloniaFact]
