@@ -35,6 +35,9 @@ public partial class AccountConfigEditViewModel(ConfigManager configManager, App
     public void LoadProperties(AccountConfig accountConfig)
     {
         _account = accountConfig;
+        HasError = IsTestSuccess = IsTestFailed = false;
+        ErrorMessage = null;
+        IsTestPending = true;
         Properties = AccountConfig.Types[accountConfig.AccountType]
             .Select(property => new PropertyInputViewModel(property, accountConfig[property.Name]))
             .ToList();

@@ -21,7 +21,7 @@ public partial class CurrentNetworkStatusViewModel : ObservableObject
     [RelayCommand]
     private async Task CheckNow() => Show(await Task.Run(ReadConnections));
 
-    public void Activate() => _watcher ??= new(ReadConnections, Show, Timeout.InfiniteTimeSpan);
+    public void Activate() => _watcher ??= new(ReadConnections, Show, WifiInfo.PollPeriod);
 
     public void Deactivate()
     {

@@ -99,7 +99,9 @@ public class SyncAccountTests
         Assert.True(edit.IsTestFailed);
         Assert.Contains("401", edit.ErrorMessage);
 
-        edit.Properties.First().Value = address + "silent/";
+        edit = Enter(viewModel.AddAccountCommand, address + "silent/");
+        Assert.False(edit.HasError || edit.IsTestFailed);
+        Assert.True(edit.IsTestPending);
         var testing = edit.TestConnectionCommand.ExecuteAsync(null);
         await TestUi.Until(() => edit.CanCancelTest);
         edit.CancelTestCommand.Execute(null);
