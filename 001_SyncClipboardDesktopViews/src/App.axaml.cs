@@ -1,8 +1,12 @@
 using Avalonia;
+using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
+using Avalonia.Data;
 using Avalonia.Markup.Xaml;
 using Microsoft.Extensions.DependencyInjection;
 using Avalonia.Styling;
+using Avalonia.Threading;
+using FluentAvalonia.UI.Controls;
 using SyncClipboard.Core;
 using SyncClipboard.Core.Commons;
 using SyncClipboard.Core.Interfaces;
@@ -31,6 +35,10 @@ public partial class App : Application
     public override void OnFrameworkInitializationCompleted()
     {
         AppCore.Build(ConfigurePlatformServices);
+        // A cleared number box gives null (NumericUpDown) or NaN (FANumberBox); its setting keeps its value, which the
+        // box is given again once its binding has written.
+        NumericUpDown.ValueProperty.Changed.AddClassHandler<NumericUpDown>((box, e) => { if (e.NewValue is null) ShowSettingAgain(box, e.Property); });
+        FANumberBox.ValueProperty.Changed.AddClassHandler<FANumberBox>((box, e) => { if (e.NewValue is double.NaN) ShowSettingAgain(box, e.Property); });
         Services.GetRequiredService<NetworkAccountSwitchService>().Start();
         Services.GetRequiredService<HotkeyManager>().Start();
         MainWindow = Services.GetRequiredService<MainWindow>();
@@ -50,6 +58,9 @@ public partial class App : Application
         Services.GetRequiredService<AboutViewModel>().CheckUpdateAtStartUp();
         base.OnFrameworkInitializationCompleted();
     }
+
+    private static void ShowSettingAgain(AvaloniaObject box, AvaloniaProperty value) =>
+        Dispatcher.UIThread.Post(() => BindingOperations.GetBindingExpressionBase(box, value)?.UpdateTarget());
 
     private static void ConfigurePlatformServices(IServiceCollection services)
     {

@@ -29,8 +29,6 @@ public class SyncSettingsTests
             sync.SyncQueryIntervalSec = 7;
             sync.DownloadRetryTimes = 9;
             sync.SyncTimeoutSec = 42;
-            // A cleared number box gives NaN, which leaves the setting as it was.
-            sync.SyncTimeoutSec = double.NaN;
             sync.SendNotificationAfterManuallyUpload = sync.SendNotificationAfterUpdateLocalClipboard = true;
             sync.IgnoreExcludeForSyncSuggestion = true;
             sync.NotifyFileSyncProgress = false;

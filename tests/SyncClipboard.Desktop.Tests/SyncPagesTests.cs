@@ -29,6 +29,12 @@ public class SyncPagesTests
         var numbers = TestUi.Page.GetVisualDescendants().OfType<NumericUpDown>().Single();
         numbers.Value = 123;
         Assert.Equal(123, services.GetRequiredService<ConfigManager>().GetConfig<SyncConfig>().MaxFileSizeMB);
+        // A cleared box leaves the setting as it was and shows it again.
+        numbers.Value = null;
+        Avalonia.Threading.Dispatcher.UIThread.RunJobs();
+        Assert.Equal(123, numbers.Value);
+        Assert.False(DataValidationErrors.GetHasErrors(numbers));
+        Assert.Equal(123, services.GetRequiredService<ConfigManager>().GetConfig<SyncConfig>().MaxFileSizeMB);
 
         (Action Open, string Key)[] filters =
         [
