@@ -15,7 +15,6 @@ public partial class SyncFilterSettingPage : UserControl
     public SyncFilterSettingPage()
     {
         AddHandler(FAFrame.NavigatedToEvent!, OnNavigatedTo, RoutingStrategies.Direct);
-        AddHandler(FAFrame.NavigatedFromEvent!, OnNavigatedFrom, RoutingStrategies.Direct);
         InitializeComponent();
     }
 
@@ -24,12 +23,6 @@ public partial class SyncFilterSettingPage : UserControl
         // The navigation parameter is the filter's key; each key has its own keyed view model.
         _viewModel = App.Current.Services.GetRequiredKeyedService<SyncFilterSettingViewModel>(e.Parameter);
         DataContext = _viewModel;
-        App.Current.MainWindow.DispableScrollViewer();
-    }
-
-    private void OnNavigatedFrom(object? sender, FANavigationEventArgs e)
-    {
-        App.Current.MainWindow.EnableScrollViewer();
     }
 
     /// <summary>
