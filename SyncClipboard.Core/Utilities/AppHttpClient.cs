@@ -22,7 +22,20 @@ public class AppHttpClient
     {
         UseProxy = config.Type != ProxyType.None,
         Proxy = config.Type == ProxyType.Custom && !string.IsNullOrWhiteSpace(config.Address)
-            ? new WebProxy(config.Address)
+            ? CreateProxy(config.Address)
             : null,
     };
+
+    /// <summary>A proxy at the address, or none (the system's, as for an empty address) when it is no address.</summary>
+    private static WebProxy? CreateProxy(string address)
+    {
+        try
+        {
+            return new WebProxy(address);
+        }
+        catch (UriFormatException)
+        {
+            return null;
+        }
+    }
 }

@@ -104,6 +104,11 @@ public partial class SystemSettingViewModel(ConfigManager configManager, IServic
         {
             await Task.Run(() => MoveFiles(from, to, folder is null ? null : to, progress));
         }
+        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException)
+        {
+            services.GetRequiredService<Logger>().Write(nameof(SystemSettingViewModel), $"App data not moved from {from} to {to}: {ex.Message}");
+            return;
+        }
         finally
         {
             IsMovingAppData = false;
