@@ -2,6 +2,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Data;
+using Avalonia.Input;
 using Avalonia.Markup.Xaml;
 using Microsoft.Extensions.DependencyInjection;
 using Avalonia.Styling;
@@ -36,9 +37,9 @@ public partial class App : Application
     {
         AppCore.Build(ConfigurePlatformServices);
         // A cleared number box gives null (NumericUpDown) or NaN (FANumberBox); its setting keeps its value, which the
-        // box is given again once its binding has written.
-        NumericUpDown.ValueProperty.Changed.AddClassHandler<NumericUpDown>((box, e) => { if (e.NewValue is null) ShowSettingAgain(box, e.Property); });
-        FANumberBox.ValueProperty.Changed.AddClassHandler<FANumberBox>((box, e) => { if (e.NewValue is double.NaN) ShowSettingAgain(box, e.Property); });
+        // box shows again when it is left.
+        InputElement.LostFocusEvent.AddClassHandler<NumericUpDown>((box, _) => { if (box.Value is null) ShowSettingAgain(box, NumericUpDown.ValueProperty); });
+        InputElement.LostFocusEvent.AddClassHandler<FANumberBox>((box, _) => { if (double.IsNaN(box.Value)) ShowSettingAgain(box, FANumberBox.ValueProperty); });
         Services.GetRequiredService<NetworkAccountSwitchService>().Start();
         Services.GetRequiredService<HotkeyManager>().Start();
         MainWindow = Services.GetRequiredService<MainWindow>();

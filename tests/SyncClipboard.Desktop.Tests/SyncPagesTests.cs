@@ -29,8 +29,11 @@ public class SyncPagesTests
         var numbers = TestUi.Page.GetVisualDescendants().OfType<NumericUpDown>().Single();
         numbers.Value = 123;
         Assert.Equal(123, services.GetRequiredService<ConfigManager>().GetConfig<SyncConfig>().MaxFileSizeMB);
-        // A cleared box leaves the setting as it was and shows it again.
-        numbers.Value = null;
+        // A cleared box that is left keeps the setting as it was and shows it again.
+        var text = numbers.GetVisualDescendants().OfType<TextBox>().Single();
+        text.Focus();
+        text.Text = "";
+        TestUi.Page.GetVisualDescendants().OfType<ToggleSwitch>().First().Focus();
         Avalonia.Threading.Dispatcher.UIThread.RunJobs();
         Assert.Equal(123, numbers.Value);
         Assert.False(DataValidationErrors.GetHasErrors(numbers));
