@@ -38,7 +38,7 @@ public class HotkeyPageTests
     }
 
     [AvaloniaFact]
-    public void PageListsTheGroupsAndTheEditDialogSavesThePressedKeysAtEachEdit()
+    public async Task PageListsTheGroupsAndTheEditDialogSavesThePressedKeysAtEachEdit()
     {
         var expanders = Open<FASettingsExpander>(PageDefinition.Hotkey);
         Assert.Contains(expanders, expander => Strings.General.Equals(expander.Header));
@@ -55,7 +55,9 @@ public class HotkeyPageTests
             Click(window.GetVisualDescendants().OfType<Button>().Single(button => Strings.Confirm.Equals(button.Content)));
 
             Assert.Equal(new Hotkey(Key.LeftCtrl, Key.LeftShift, Enum.Parse<Key>(text)), hotkeys.GetHotkey("SwitchSyncing"));
-            Assert.Empty(window.GetVisualDescendants().OfType<HotkeyEditDialog>());
+            // The dialog's closing takes real time, and the page lists the commands anew once it has closed.
+            await TestUi.Until(() => !window.GetVisualDescendants().OfType<HotkeyEditDialog>().Any()
+                && window.GetVisualDescendants().OfType<Button>().Any(button => "SwitchSyncing".Equals(button.DataContext)));
         }
     }
 

@@ -7,6 +7,8 @@ using FluentAvalonia.UI.Controls;
 using SyncClipboard.Desktop;
 
 [assembly: AvaloniaTestApplication(typeof(SyncClipboard.Desktop.Tests.TestAppBuilder))]
+// The tests share one main window, so no two test classes may drive it at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SyncClipboard.Desktop.Tests;
 
