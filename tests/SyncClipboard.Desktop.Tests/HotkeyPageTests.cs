@@ -27,11 +27,26 @@ public class HotkeyPageTests
         return [.. window.GetVisualDescendants().OfType<T>()];
     }
 
-    /// <summary>Clicks the control with the mouse, so the click goes where hit testing sends it.</summary>
-    private static void Click(Control control)
+    /// <summary>Waits until the button stands still and hit testing at its middle finds it, as the page's groups expand
+    /// and the dialog opens over some frames, and returns that point.</summary>
+    private static async Task<Point> Settled(Func<Button, bool> which)
     {
         var window = App.Current.MainWindow;
-        var point = control.TranslatePoint(new Point(control.Bounds.Width / 2, control.Bounds.Height / 2), window)!.Value;
+        Point? point = null, last = null;
+        await TestUi.Until(() =>
+        {
+            var button = window.GetVisualDescendants().OfType<Button>().FirstOrDefault(which);
+            (last, point) = (point, button?.TranslatePoint(new Point(button.Bounds.Width / 2, button.Bounds.Height / 2), window));
+            return point is { } middle && middle == last && window.InputHitTest(middle) is Visual hit && (hit == button || button!.IsVisualAncestorOf(hit));
+        });
+        return point!.Value;
+    }
+
+    /// <summary>Clicks the button with the mouse, so the click goes where hit testing sends it.</summary>
+    private static async Task Click(Func<Button, bool> which)
+    {
+        var window = App.Current.MainWindow;
+        var point = await Settled(which);
         window.MouseDown(point, MouseButton.Left);
         window.MouseUp(point, MouseButton.Left);
         Dispatcher.UIThread.RunJobs();
@@ -48,11 +63,13 @@ public class HotkeyPageTests
 
         foreach (var (key, physical, text) in new[] { (Avalonia.Input.Key.Y, PhysicalKey.Y, "Y"), (Avalonia.Input.Key.U, PhysicalKey.U, "U") })
         {
-            Click(window.GetVisualDescendants().OfType<Button>().Single(button => "SwitchSyncing".Equals(button.DataContext)));
+            await Click(button => "SwitchSyncing".Equals(button.DataContext));
+            // The dialog takes the keys once it has opened; Confirm is disabled until it has some.
+            await Settled(button => Strings.Cancel.Equals(button.Content));
             window.KeyPress(Avalonia.Input.Key.RightCtrl, RawInputModifiers.Control, PhysicalKey.ControlRight, null);
             window.KeyPress(Avalonia.Input.Key.LeftShift, RawInputModifiers.Control | RawInputModifiers.Shift, PhysicalKey.ShiftLeft, null);
             window.KeyPress(key, RawInputModifiers.Control | RawInputModifiers.Shift, physical, text);
-            Click(window.GetVisualDescendants().OfType<Button>().Single(button => Strings.Confirm.Equals(button.Content)));
+            await Click(button => Strings.Confirm.Equals(button.Content));
 
             Assert.Equal(new Hotkey(Key.LeftCtrl, Key.LeftShift, Enum.Parse<Key>(text)), hotkeys.GetHotkey("SwitchSyncing"));
             // The dialog's closing takes real time, and the page lists the commands anew once it has closed.

@@ -167,7 +167,8 @@ public class SyncAccountTests
         var page = Assert.IsType<CurrentNetworkStatusPage>(TestUi.Page);
         var viewModel = Assert.IsType<CurrentNetworkStatusViewModel>(page.DataContext);
 
-        await TestUi.Until(() => viewModel.RawNetworkConnectionsAvailable);
+        // The page is laid out in its own time, which may come after the connections have been read.
+        await TestUi.Until(() => viewModel.RawNetworkConnectionsAvailable && page.GetVisualDescendants().OfType<TextBlock>().Any(text => text.Text == Strings.NoNetworkConnections));
         var loopback = viewModel.NetworkConnections.Single(connection => connection.Name == "lo");
         Assert.Contains(loopback.Ipv4Addresses, address => address.Text == $"{IPAddress.Loopback}/8");
         Assert.NotEmpty(viewModel.CheckTime);
