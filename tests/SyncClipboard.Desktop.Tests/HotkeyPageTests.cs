@@ -35,6 +35,9 @@ public class HotkeyPageTests
         Point? point = null, last = null;
         await TestUi.Until(() =>
         {
+            // Animations move on only as frames are rendered, so each look renders one, as the mouse's press will.
+            AvaloniaHeadlessPlatform.ForceRenderTimerTick();
+            Dispatcher.UIThread.RunJobs();
             var button = window.GetVisualDescendants().OfType<Button>().FirstOrDefault(which);
             (last, point) = (point, button?.TranslatePoint(new Point(button.Bounds.Width / 2, button.Bounds.Height / 2), window));
             return point is { } middle && middle == last && window.InputHitTest(middle) is Visual hit && (hit == button || button!.IsVisualAncestorOf(hit));
