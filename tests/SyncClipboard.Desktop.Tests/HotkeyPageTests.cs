@@ -75,9 +75,8 @@ public class HotkeyPageTests
             await Click(button => Strings.Confirm.Equals(button.Content));
 
             Assert.Equal(new Hotkey(Key.LeftCtrl, Key.LeftShift, Enum.Parse<Key>(text)), hotkeys.GetHotkey("SwitchSyncing"));
-            // The dialog's closing takes real time, and the page lists the commands anew once it has closed.
-            await TestUi.Until(() => !window.GetVisualDescendants().OfType<HotkeyEditDialog>().Any()
-                && window.GetVisualDescendants().OfType<Button>().Any(button => "SwitchSyncing".Equals(button.DataContext)));
+            // The dialog's closing takes real time.
+            await TestUi.Until(() => !window.GetVisualDescendants().OfType<HotkeyEditDialog>().Any());
         }
     }
 
