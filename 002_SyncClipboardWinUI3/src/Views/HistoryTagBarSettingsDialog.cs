@@ -51,7 +51,7 @@ public sealed partial class HistoryTagBarSettingsDialog : ContentDialog
         {
             FinishDrag();
             // Running storyboards are stopped so they don't outlive the dialog.
-            foreach (var (_, animation, _) in tagMotions.Values)
+            foreach (var (_, _, animation) in tagMotions.Values)
             {
                 animation.Stop();
             }

@@ -46,9 +46,9 @@ public sealed partial class HistoryWindow
             {
                 ((INotifyPropertyChanged)record).PropertyChanged -= Record_PropertyChanged;
             }
+            record = newRecord;
             if (newRecord != null)
             {
-                record = newRecord;
                 ((INotifyPropertyChanged)newRecord).PropertyChanged += Record_PropertyChanged;
             }
         }
