@@ -60,8 +60,8 @@ public partial class App : Application
         base.OnFrameworkInitializationCompleted();
     }
 
-    private static void ShowSettingAgain(AvaloniaObject box, AvaloniaProperty value) =>
-        Dispatcher.UIThread.Post(() => BindingOperations.GetBindingExpressionBase(box, value)?.UpdateTarget());
+    private static void ShowSettingAgain(AvaloniaObject box, AvaloniaProperty property) =>
+        Dispatcher.UIThread.Post(() => BindingOperations.GetBindingExpressionBase(box, property)?.UpdateTarget());
 
     private static void ConfigurePlatformServices(IServiceCollection services)
     {

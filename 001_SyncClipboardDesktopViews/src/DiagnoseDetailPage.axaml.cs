@@ -15,7 +15,7 @@ public partial class DiagnoseDetailPage : UserControl
     public DiagnoseDetailPage()
     {
         // The handler is attached before the view model exists, so it must not fire before
-        // construction finishes; navigation raises it later, passing the tag as the frame
+        // construction finishes; navigation raises it later, passing the format name as the frame
         // parameter.
         AddHandler(FAFrame.NavigatedToEvent!, OnNavigatedTo, RoutingStrategies.Direct, handledEventsToo: false);
         _viewModel = new DiagnoseDetailViewModel();
@@ -26,7 +26,6 @@ public partial class DiagnoseDetailPage : UserControl
     async void OnNavigatedTo(object? sender, FluentAvalonia.UI.Navigation.FANavigationEventArgs e)
     {
         // A missing or non-string parameter yields null, and Init receives it unchanged.
-        string? tag = e.Parameter as string;
-        await _viewModel.Init(tag);
+        await _viewModel.Init(e.Parameter as string);
     }
 }

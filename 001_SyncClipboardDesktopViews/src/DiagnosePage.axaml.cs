@@ -26,8 +26,8 @@ public partial class DiagnosePage : UserControl
     {
         // The item's content is the format name string from Types; it is passed on as the detail
         // page's parameter.
-        var filePath = (sender as FASettingsExpanderItem)?.Content;
+        var format = (sender as FASettingsExpanderItem)?.Content;
         var page = new PageDefinition("DiagnoseDetail", "DiagnoseDetail", null);
-        App.Current.MainWindow.NavigateToNextLevel(page, filePath);
+        App.Current.MainWindow.NavigateToNextLevel(page, format);
     }
 }

@@ -29,7 +29,7 @@ public partial class HotkeyPage : UserControl
         ViewModel.EditingCmdId = (string)((Button)sender!).DataContext!;
         var dialog = (HotkeyEditDialog)Resources["HotkeyEditor"]!;
         dialog.DataContext = ViewModel;
-        await dialog.ShowAsync((Window)App.Current.MainWindow!);
+        await dialog.ShowAsync(App.Current.MainWindow);
     }
 
     private void SettingsExpander_Loaded(object? sender, RoutedEventArgs e)

@@ -12,7 +12,7 @@ public partial class SyncSettingPage : UserControl
     {
         InitializeComponent();
         // The view model comes from the app's service container, not constructed here.
-        _viewModel = Desktop.App.Current.Services.GetRequiredService<SyncSettingViewModel>();
+        _viewModel = App.Current.Services.GetRequiredService<SyncSettingViewModel>();
         DataContext = _viewModel;
 
         // Network switch status runs only while the page is on screen; each attach activates it
