@@ -22,5 +22,5 @@ public static class Env
     public static string UserConfigFile => File.Exists(PortableUserConfigFile)
         ? PortableUserConfigFile : Path.Combine(AppDataDirectory, "SyncClipboard.json");
     public static string LogFolder => Path.Combine(AppDataDirectory, "log");
-    public static string TemplateFileFolder => Path.Combine(AppDataDirectory, "temp");
+    public static string TempFileFolder => Path.Combine(AppDataDirectory, "temp");
 }

@@ -15,7 +15,7 @@ internal static class StartUp
         var config = configManager.GetConfig<ProgramConfig>();
         if (config.Language != "")
             CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentUICulture = new CultureInfo(config.Language);
-        DeleteOlderThan(Env.TemplateFileFolder, config.TempFileRemainDays);
+        DeleteOlderThan(Env.TempFileFolder, config.TempFileRemainDays);
         DeleteOlderThan(Env.LogFolder, config.LogRemainDays);
         configManager.ListenConfig<ProgramConfig>(c => logger.DiagnoseMode = c.DiagnoseMode);
         configManager.ConfigChanged += type => logger.WriteDetail("Config", $"{type.Name} written to {configManager.Path}");

@@ -59,7 +59,7 @@ public partial class HistoryTagBarSettingsViewModel : ObservableObject
     }
 
     /// <summary>Puts the item into <paramref name="target"/> at <paramref name="index"/>, out of <paramref name="other"/>;
-    /// a collection changes only when the item isn't there already.</summary>
+    /// a collection changes only when the item isn't already at that place.</summary>
     internal static void Place(HistoryTagBarItem item, ObservableCollection<HistoryTagBarItem> target,
         ObservableCollection<HistoryTagBarItem> other, int index)
     {

@@ -80,9 +80,9 @@ public class SystemSettingsTests
         var settings = services.GetRequiredService<SystemSettingViewModel>();
         settings.TempFileRemainDays = 2;
         settings.DiagnoseMode = false;
-        var oldTemp = Directory.CreateDirectory(Path.Combine(Env.TemplateFileFolder, "old")).FullName;
+        var oldTemp = Directory.CreateDirectory(Path.Combine(Env.TempFileFolder, "old")).FullName;
         Directory.SetLastWriteTime(oldTemp, DateTime.Now.AddDays(-3));
-        var newTemp = Path.Combine(Env.TemplateFileFolder, "new.txt");
+        var newTemp = Path.Combine(Env.TempFileFolder, "new.txt");
         File.WriteAllText(newTemp, "");
         var log = Path.Combine(Directory.CreateDirectory(Env.LogFolder).FullName, "old.txt");
         File.WriteAllText(log, "");
