@@ -30,8 +30,7 @@ public sealed class HistoryImportDialogPresenter : IHistoryImportDialog
     /// </summary>
     public async Task ShowAsync()
     {
-        var mainWindow = _services.GetRequiredService<IMainWindow>()!;
-        var window = (Microsoft.UI.Xaml.Window)mainWindow;
+        var window = (Microsoft.UI.Xaml.Window)_services.GetRequiredService<IMainWindow>();
         var dialog = new WinUIDialog(window);
         var session = _manager.TryBeginBackupSession();
 

@@ -24,11 +24,11 @@ internal sealed class HistoryTagNavigation
             _selectionLayout = null;
             return;
         }
-        var layout = (selected, LayoutInformation.GetLayoutSlot(selected), new Windows.Foundation.Size(scroll.ViewportWidth, scroll.ViewportHeight));
+        var layout = (Child: selected, Slot: LayoutInformation.GetLayoutSlot(selected), Viewport: new Windows.Foundation.Size(scroll.ViewportWidth, scroll.ViewportHeight));
         // Skips work when the selected tag, its slot and the viewport are all unchanged, so
         // repeated layout passes do not fight a user's own scrolling.
         if (_selectionLayout is (var previous, var previousSlot, var previousViewport) &&
-            previous == layout.selected && previousSlot == layout.Item2 && previousViewport == layout.Item3)
+            previous == layout.Child && previousSlot == layout.Slot && previousViewport == layout.Viewport)
         {
             return;
         }

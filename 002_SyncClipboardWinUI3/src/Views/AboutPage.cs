@@ -18,18 +18,17 @@ public sealed partial class AboutPage : Page
         _aboutViewModel = App.Current.Services.GetRequiredService<AboutViewModel>();
     }
 
-    private void HyperlinkButton_Click(object sender, RoutedEventArgs d)
+    private void HyperlinkButton_Click(object sender, RoutedEventArgs e)
     {
         // The button's content is the dependency's home page address, so it is opened as shown.
         Sys.OpenWithDefaultApp((sender as HyperlinkButton).Content as string);
     }
 
-    private void DependencyItem_Click(object sender, RoutedEventArgs d)
+    private void DependencyItem_Click(object sender, RoutedEventArgs e)
     {
         IMainWindow mainWindow = App.Current.Services.GetRequiredService<IMainWindow>();
         // Tag holds the dependency's LicensePath, set in the item template, and is handed to the
         // licence page.
-        object tag = (sender as SettingsCard).Tag;
-        mainWindow.NavigateToNextLevel(PageDefinition.License, tag);
+        mainWindow.NavigateToNextLevel(PageDefinition.License, (sender as SettingsCard).Tag);
     }
 }

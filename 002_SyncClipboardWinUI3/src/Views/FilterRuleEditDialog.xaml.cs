@@ -30,7 +30,7 @@ public sealed partial class FilterRuleEditDialog : ContentDialog
     /// <summary>
     /// Opens the localized quick-reference link in the system default handler.
     /// </summary>
-    private void RegularExpressionQuickReference_Click(object d, RoutedEventArgs _)
+    private void RegularExpressionQuickReference_Click(object sender, RoutedEventArgs e)
     {
         Sys.OpenWithDefaultApp(Strings.RegularExpressionQuickReferenceLink);
     }

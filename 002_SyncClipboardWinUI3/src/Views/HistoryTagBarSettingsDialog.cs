@@ -15,7 +15,7 @@ namespace SyncClipboard.WinUI3.Views;
 public sealed partial class HistoryTagBarSettingsDialog : ContentDialog
 {
     public HistoryTagBarSettingsViewModel Model { get; }
-    private readonly System.Func<Task> save;
+    private readonly Func<Task> save;
     private object? settingsContent;
     private bool confirmingDiscard;
     private bool discardConfirmed;
@@ -252,10 +252,10 @@ public sealed partial class HistoryTagBarSettingsDialog : ContentDialog
             return;
         }
 
-        var pointer = GetDragPosition(_DragLayer);
+        var position = GetDragPosition(_DragLayer);
         // previewOffset keeps the grabbed point of the pill under the pointer.
-        Canvas.SetLeft(dragPreview, pointer.X - previewOffset.X);
-        Canvas.SetTop(dragPreview, pointer.Y - previewOffset.Y);
+        Canvas.SetLeft(dragPreview, position.X - previewOffset.X);
+        Canvas.SetTop(dragPreview, position.Y - previewOffset.Y);
     }
 
     private bool StartDragPreview()
@@ -619,9 +619,9 @@ public sealed partial class HistoryTagBarSettingsDialog : ContentDialog
         // The part of the step that the tag list could not take (because it hit the top or bottom)
         // scrolls the dialog's outer viewer instead. Example: offset 5 scrolling up gives step
         // -12, new offset 0 and leftover -7.
-        var appliedStep = step - (newOffset - oldOffset);
+        var leftoverStep = step - (newOffset - oldOffset);
         _TagScroll.ChangeView(null, newOffset, null, disableAnimation: true);
-        contentViewport.ChangeView(null, contentViewport.VerticalOffset + appliedStep, null, disableAnimation: true);
+        contentViewport.ChangeView(null, contentViewport.VerticalOffset + leftoverStep, null, disableAnimation: true);
         // ChangeView takes effect later, so the drop target and preview are recomputed on a later
         // dispatcher pass, after layout.
         DispatcherQueue.TryEnqueue(() =>

@@ -31,7 +31,7 @@ public sealed partial class HistoryTagEditorDialog : ContentDialog
     }
 
     private async void OnPrimaryButtonClick(
-        ContentDialog d, ContentDialogButtonClickEventArgs args)
+        ContentDialog sender, ContentDialogButtonClickEventArgs args)
     {
         // The deferral keeps the dialog open while the save is awaited; cancelling on failure
         // keeps it open to show the error.

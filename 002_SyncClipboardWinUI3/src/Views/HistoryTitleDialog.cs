@@ -52,7 +52,7 @@ public sealed class HistoryTitleDialog : ContentDialog
                 // Any error value not listed falls to the generic invalid-character message.
                 message.Text = ex.Error switch
                 {
-                    HistoryTitleError.TooLong => string.Format(Strings.HistoryTitleTooLong, 256),
+                    HistoryTitleError.TooLong => string.Format(Strings.HistoryTitleTooLong, HistoryTitles.MaxLength),
                     HistoryTitleError.LineBreak => Strings.HistoryTitleLineBreak,
                     HistoryTitleError.ControlCharacter => Strings.HistoryTitleControlCharacter,
                     _ => Strings.HistoryTitleInvalidCharacter,

@@ -44,12 +44,12 @@ public sealed partial class HistoryWindow
             // switch.
             if (record != null)
             {
-                ((INotifyPropertyChanged)record).PropertyChanged -= Record_PropertyChanged;
+                record.PropertyChanged -= Record_PropertyChanged;
             }
             record = newRecord;
             if (newRecord != null)
             {
-                ((INotifyPropertyChanged)newRecord).PropertyChanged += Record_PropertyChanged;
+                newRecord.PropertyChanged += Record_PropertyChanged;
             }
         }
 

@@ -14,7 +14,7 @@ public sealed partial class HotkeyPage : Page
         _viewModel = App.Current.Services.GetRequiredService<HotkeyViewModel>();
     }
 
-    private async void EditButtonClick(object sender, Microsoft.UI.Xaml.RoutedEventArgs d)
+    private async void EditButtonClick(object sender, Microsoft.UI.Xaml.RoutedEventArgs e)
     {
         // Cleared before each edit so the dialog opens empty instead of showing keys captured
         // during an earlier edit.
@@ -26,7 +26,7 @@ public sealed partial class HotkeyPage : Page
         await HotkeyEditor.ShowAsync();
     }
 
-    private void SetToDefaultButtonClick(object sender, Microsoft.UI.Xaml.RoutedEventArgs d)
+    private void SetToDefaultButtonClick(object sender, Microsoft.UI.Xaml.RoutedEventArgs e)
     {
         _viewModel.CmdReset.Execute((string)((Button)sender).DataContext);
     }

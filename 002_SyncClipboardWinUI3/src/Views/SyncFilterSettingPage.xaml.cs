@@ -38,10 +38,9 @@ namespace SyncClipboard.WinUI3.Views
         /// Shared by the per-row edit buttons and the add button. The add button's DataContext is
         /// not a FilterRuleEditor, so editor is null and the dialog adds a new rule.
         /// </summary>
-        private async void EditRuleClick(object sender, RoutedEventArgs d)
+        private async void EditRuleClick(object sender, RoutedEventArgs e)
         {
-            object? dataContext = (sender as Button)?.DataContext;
-            FilterRuleEditor? editor = dataContext as FilterRuleEditor;
+            FilterRuleEditor? editor = (sender as Button)?.DataContext as FilterRuleEditor;
             // The dialog edits this separate editor, so cancelling leaves the listed rule
             // unchanged.
             FilterRuleEditor result = _viewModel.CreateEditor(editor);
@@ -50,14 +49,13 @@ namespace SyncClipboard.WinUI3.Views
                 Title = editor is null ? Core.I18n.Strings.AddRule : Core.I18n.Strings.EditRule,
                 XamlRoot = this.XamlRoot
             };
-            var r = await dialog.ShowAsync();
-            if (r == ContentDialogResult.Primary)
+            if (await dialog.ShowAsync() == ContentDialogResult.Primary)
             {
                 _viewModel.SaveRule(editor, result);
             }
         }
 
-        private void DeleteRuleClick(object sender, RoutedEventArgs d)
+        private void DeleteRuleClick(object sender, RoutedEventArgs e)
         {
             if (sender is Button button)
             {

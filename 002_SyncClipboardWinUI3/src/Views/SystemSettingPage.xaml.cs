@@ -21,7 +21,7 @@ namespace SyncClipboard.WinUI3.Views
             DataContext = _viewModel;
         }
 
-        private void ShowProxySettingDialog(object _0, RoutedEventArgs _1)
+        private void ShowProxySettingDialog(object sender, RoutedEventArgs e)
         {
             new ProxySettingDialog()
             {
@@ -30,7 +30,7 @@ namespace SyncClipboard.WinUI3.Views
             }.ShowAsync();
         }
 
-        private async void ChangeAppDataFolder(object sender, RoutedEventArgs d)
+        private async void ChangeAppDataFolder(object sender, RoutedEventArgs e)
         {
             if (sender is Button button)
             {
